@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Act.UI;
+using DevExpress.Utils;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraWizard;
+using ValroTix.Shared;
+
+namespace ValroTix.UI.Entry.Forms
+{
+    public partial class ExportSchemaForm : RibbonForm
+    {
+        public ExportSchemaForm()
+        {
+            InitializeComponent();
+        }
+
+        private void wizardControl1_FinishClick(object sender, CancelEventArgs e)
+        {
+            // Finish only closes the form, because the file has already been written before the
+            // completion page appears.
+            this.Close();
+        }
+
+        #region Event Handlers
+
+        private void browseButton_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog sfd = new SaveFileDialog();
+            sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            sfd.Filter = Messages.htmlFilter;
+            if (sfd.ShowDialog() == DialogResult.OK)
+            {
+                // The location box is read-only, so this dialog is the only way to set the target
+                // path.
+                locationTextEdit.Text = sfd.FileName;
+            }
+        }
+
+        private void wizardControl1_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
+        {
+            // Checks run only when moving forward, so going Back past a page with no selection is
+            // always allowed.
+            if (e.PrevPage == tablesWizardPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
+            {
+                if (this.tablesCheckedListBox.CheckedIndices.Count == 0)
+                {
+                    MessageBox.Show(Messages.layoutnoselected, Messages.changepage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    e.Cancel = true;
+                }
+            }
+
+            else if (e.PrevPage == locationWizardPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
+            {
+                if (String.IsNullOrEmpty(locationTextEdit.Text))
+                {
+                    MessageBox.Show(Messages.locationnotspecified, Messages.changepage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    e.Cancel = true;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The export starts as soon as the progress page is shown. Validation on the earlier pages
+        /// has already run in SelectedPageChanging by then.
+        /// </summary>
+        private void wizardControl1_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
+        {
+            if (e.Page == progressWizardPage)
+            {
+                LoadingAndScriptExport();
+            }
+        }
+
+        private void LoadingAndScriptExport()
+        {
+         
+            // The bar counts tables rather than percent: with 3 tables checked, Maximum is 3 and
+            // the worker reports 1, 2, then 3.
+            this.progressBar.Properties.Maximum = this.tablesCheckedListBox.CheckedItems.Count;
+
+            // A new worker is created on each run, so its handlers are attached once to that
+            // instance and not stacked from an earlier run.
+            backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
+            backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
+            backgroundWorker1.DoWork += new DoWorkEventHandler(DoWork);
+            // ReportProgress throws unless this is true, so it must be set before RunWorkerAsync.
+            backgroundWorker1.WorkerReportsProgress = true;
+
+            backgroundWorker1.RunWorkerAsync();
+        }
+
+        void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            this.progressBar.EditValue = e.ProgressPercentage;
+        }
+
+        private void wizardControl1_Click(object sender, EventArgs e)
+        {
+           
+        }
+
+        #endregion
+
+        #region Private methods
+
+        /// <summary>
+        /// Runs on the background worker's thread. It reads users, drop-down lists and the fields
+        /// of each checked table, then writes one schema file. Changes to the wizard page go
+        /// through Invoke so they run on the UI thread.
+        /// </summary>
+        private void DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                //############################################ Schemas ################################################
+
+                List<ValroTix.Export.TableSchemaForExport> expSchemaList = new List<ValroTix.Export.TableSchemaForExport>();
+                List<ValroTix.Export.DatabaseUser> userList = new List<ValroTix.Export.DatabaseUser>();
+                List<ValroTix.Export.ActPickList> pickListList = new List<ValroTix.Export.ActPickList>();
+
+                var fwk = ActHelper.GetActFwk();
+
+                foreach (Act.Framework.Users.User u in fwk.Users.Users)
+                {
+                    var userR = new ValroTix.Export.DatabaseUser();
+
+                    userR.AllowDelete = u.AllowDelete;
+                    userR.CanChangePassword = u.CanChangePassword;
+                    userR.ContactName = u.Contact;
+                    userR.DisplayName = u.DisplayName;
+                    userR.ManageSyncSubscriptionList = u.ManageSyncSubscriptionList;
+                    userR.MustChangePassword = u.MustChangePassword;
+                    userR.PasswordExpires = u.PasswordExpires;
+                    userR.RoleID = u.Role.RoleID;
+                    userR.UseAccountingLink = u.UseAccountingLink;
+                    userR.UsePersonalFiles = u.UsePersonalFiles;
+                    userR.UserLogOn = u.UserLogOn;
+                    userR.Status = u.Status.ToString();
+                    // These two flags come from the user's role permissions, not from properties
+                    // of the user.
+                    userR.AllowExport = u.Role.CanI(Act.Framework.Features.Feature.RoleUserExport);
+                    userR.AllowRemoteAdmin = u.Role.CanI(Act.Framework.Features.Feature.ServerManagement);
+                    userR.AllowHandheldDeviceSync = u.SyncHandhelds;
+
+                    userList.Add(userR);
+                }
+
+                foreach (Act.Framework.PickLists.PickList pickli in fwk.PickLists.GetPickLists())
+                {
+                    var encodedPickList = new ValroTix.Export.ActPickList();
+
+                    encodedPickList.PicklistName = pickli.Name;
+                    encodedPickList.AllowEdit = pickli.IsEditable;
+                    encodedPickList.AutomaticallyAddItems = pickli.IsAutoInsert;
+
+                    var items = new List<ValroTix.Export.PickListItemValue>();
+
+                    foreach (Act.Framework.PickLists.PickListItem item in pickli.Items)
+                    {
+                        var itemValue = new ValroTix.Export.PickListItemValue();
+                        // Item values and descriptions pass through GetObjectValue before being
+                        // stored.
+                        itemValue.Value = ActHelper.GetObjectValue(item.Value);
+                        itemValue.Description = ActHelper.GetObjectValue(item.Description);
+
+                        items.Add(itemValue);
+                    }
+
+                    encodedPickList.PickListItemValues = items;
+
+                    pickListList.Add(encodedPickList);
+                }
+
+                int tcount = 0;
+                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in this.tablesCheckedListBox.CheckedItems)
+                {
+                    tcount++;
+                    (sender as System.ComponentModel.BackgroundWorker).ReportProgress(tcount);
+
+                    var LayoutSchemaForExport = new ValroTix.Export.TableSchemaForExport();
+
+                    LayoutSchemaForExport.TableName = item.Value.ToString();
+
+                    // A checked item is matched to a RecordType by its enum name. If no name
+                    // matches, TableFields is never assigned and the table is still exported,
+                    // without fields.
+                    foreach (Act.Framework.RecordType t in Enum.GetValues(typeof(Act.Framework.RecordType)))
+                    {
+                        // Each item is compared with every RecordType, so the ToString comparison
+                        // runs once per enum member for each table.
+                        if (t.ToString() == item.Value.ToString())
+                        {
+                            var fieldsList = new List<ValroTix.Export.TableField>();
+
+                            foreach (Act.Framework.Database.FieldDescriptor field in fwk.Fields.GetFields(t))
+                            {
+                                var encodedField = new ValroTix.Export.TableField();
+                                encodedField.FieldName = field.Alias;
+                                encodedField.FieldDisplayName = field.Name;
+
+                                var dataType = typeof(ValroTix.Core.CustomFieldType);
+                                // The parse is case-sensitive and throws if CustomFieldType has no
+                                // member with the Act! data type's name. That exception aborts the
+                                // whole export through the catch below.
+                                encodedField.FieldType = (ValroTix.Core.CustomFieldType)(Enum.Parse(dataType, field.FieldDataType.ToString(), false));
+
+                                encodedField.IsAllowBlank = field.AllowEmpty;
+                                encodedField.IsTracked = field.IsTracked;
+                                encodedField.IsLinkedDropdown = ActHelper.IsFieldLinkedToDropdown(field);
+
+                                encodedField.LinkedDropdown = ActHelper.GetLinkedDropdownName(field);
+                                encodedField.IsAllowMultiSelect = ActHelper.GetDropdownMultiSelectProperty(field);
+                                encodedField.IsDescriptionVisible = ActHelper.GetDropdownDescriptionProperty(field);
+                                encodedField.IsLimitedToList = ActHelper.GetDropdownLimitToListProperty(field);
+                                encodedField.IsTypeAhead = ActHelper.GetDropdownTypeAheadProperty(field);
+                                encodedField.Length = ActHelper.GetFieldLengthProperty(field);
+                                encodedField.LeftPrecision = ActHelper.GetFieldLeftPrecisionProperty(field);
+                                encodedField.RightPrecision = ActHelper.GetFieldRightPrecisionProperty(field);
+
+                                encodedField.DefaultValue = ActHelper.GetFieldDefaultValue(field);
+
+                                fieldsList.Add(encodedField);
+                            }
+
+                            LayoutSchemaForExport.TableFields = fieldsList;
+                        }
+                    }
+
+                    expSchemaList.Add(LayoutSchemaForExport);
+                }
+
+                // The file is saved only when at least one table is checked. The tables page
+                // already blocks moving on with none checked.
+                if (this.tablesCheckedListBox.CheckedIndices.Count > 0)
+                {
+                    ValroTix.Export.SchemaSerializer schemaSerializer = new ValroTix.Export.SchemaSerializer(ActApplication.Instance.UILayoutDesignerManager);
+
+                    schemaSerializer.SaveScript(new ValroTix.Export.DatabaseSchemaObject()
+                    {
+                        Layouts = expSchemaList,
+                        Schemas = userList,
+                        Lookups = pickListList
+                    }, locationTextEdit.Text);
+                }
+
+                this.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        // Moves from the progress page to the completion
+                                                        // page, which follows it in the page order. The
+                                                        // progress page allows no Back, Next or Cancel, so
+                                                        // this call is the only way forward.
+                                                        this.wizardControl1.SelectedPageIndex = this.wizardControl1.SelectedPageIndex + 1;
+                                                    })
+                                            );
+            }
+            catch (Exception ex)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                                                {
+                                                    // The exception message is appended to the localized
+                                                    // prefix with no separator between them.
+                                                    MessageBox.Show(Messages.exportfailedtoexport + ex.Message, Messages.changepage, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                    // Any exception while reading or saving lands here.
+                                                    // The wizard steps back one page, to the ready page,
+                                                    // so the user can retry after the message.
+                                                    this.wizardControl1.SelectedPageIndex = this.wizardControl1.SelectedPageIndex - 1;
+                                                })
+                                              );
+            }
+        }
+        #endregion
+    }
+}
