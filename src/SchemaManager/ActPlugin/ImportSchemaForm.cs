@@ -100,6 +100,49 @@ namespace SchemaManager.ActPlugin
             }
         }
         /// <summary>
+        /// Arriving at the table list loads the chosen file and lists its tables; arriving at the
+        /// progress page starts the import.
+        /// </summary>
+        void wizardControl_SelectedPageChanged(object sender, DevExpress.XtraWizard.WizardPageChangedEventArgs e)
+        {
+            if (e.Page == selectFileWizardPage)
+            {
+                this.exportedObjectsList.Items.Clear();
+                try
+                {
+                    this.schemaObject = new SchemaSerializer().LoadScript(fileNameTextEdit.Text);
+                }
+                catch (Exception ex)
+                {
+                    this.schemaObject = null;
+                    logger.LogAndPromptError(ex.Message);
+                }
+
+                if (this.schemaObject != null)
+                {
+                    foreach (ValroTix.Export.TableSchemaForExport table in this.schemaObject.TableSchemas)
+                    {
+                        this.exportedObjectsList.Items.Add(table.TableName);
+                    }
+                }
+            }
+            else if (e.Page == wizardPage4)
+            {
+                StartImport();
+            }
+        }
+
+        void startButton_Click(object sender, EventArgs e)
+        {
+            this.exportedObjectsList.CheckAll();
+        }
+
+        void cancelButton_Click(object sender, EventArgs e)
+        {
+            this.exportedObjectsList.UnCheckAll();
+        }
+
+        /// <summary>
         /// Moving forward from the table list needs at least one checked table. Without one, the
         /// move is cancelled with a message.
         /// </summary>

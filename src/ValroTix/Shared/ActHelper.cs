@@ -16,7 +16,6 @@ using Act.Framework.Groups;
 using Act.Framework.Opportunities;
 using Act.Framework.Companies;
 using Act.Framework.PickLists;
-using Act.Framework.ComponentModel;
 
 namespace ValroTix.Shared
 {

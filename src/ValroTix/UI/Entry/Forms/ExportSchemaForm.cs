@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Act.UI;
 using DevExpress.Utils;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraWizard;
 using ValroTix.Shared;
 
@@ -29,6 +27,30 @@ namespace ValroTix.UI.Entry.Forms
         }
 
         #region Event Handlers
+
+        /// <summary>
+        /// Lists the host's record types as the tables, and wires FinishClick, which the designer
+        /// does not.
+        /// </summary>
+        private void ExportSchemaForm_Load(object sender, EventArgs e)
+        {
+            this.wizardControl1.FinishClick += new CancelEventHandler(this.wizardControl1_FinishClick);
+
+            foreach (Act.Framework.RecordType recordType in Enum.GetValues(typeof(Act.Framework.RecordType)))
+            {
+                this.tablesCheckedListBox.Items.Add(new DevExpress.XtraEditors.Controls.CheckedListBoxItem(recordType));
+            }
+        }
+
+        private void selectAllButton_Click(object sender, EventArgs e)
+        {
+            this.tablesCheckedListBox.CheckAll();
+        }
+
+        private void clearAllButton_Click(object sender, EventArgs e)
+        {
+            this.tablesCheckedListBox.UnCheckAll();
+        }
 
         private void browseButton_Click(object sender, EventArgs e)
         {
@@ -173,7 +195,7 @@ namespace ValroTix.UI.Entry.Forms
                         items.Add(itemValue);
                     }
 
-                    encodedPickList.PickListItemValues = items;
+                    encodedPickList.Items = items;
 
                     pickListList.Add(encodedPickList);
                 }
@@ -189,7 +211,7 @@ namespace ValroTix.UI.Entry.Forms
                     LayoutSchemaForExport.TableName = item.Value.ToString();
 
                     // A checked item is matched to a RecordType by its enum name. If no name
-                    // matches, TableFields is never assigned and the table is still exported,
+                    // matches, Fields is never assigned and the table is still exported,
                     // without fields.
                     foreach (Act.Framework.RecordType t in Enum.GetValues(typeof(Act.Framework.RecordType)))
                     {
@@ -229,7 +251,7 @@ namespace ValroTix.UI.Entry.Forms
                                 fieldsList.Add(encodedField);
                             }
 
-                            LayoutSchemaForExport.TableFields = fieldsList;
+                            LayoutSchemaForExport.Fields = fieldsList;
                         }
                     }
 
@@ -240,13 +262,13 @@ namespace ValroTix.UI.Entry.Forms
                 // already blocks moving on with none checked.
                 if (this.tablesCheckedListBox.CheckedIndices.Count > 0)
                 {
-                    ValroTix.Export.SchemaSerializer schemaSerializer = new ValroTix.Export.SchemaSerializer(ActApplication.Instance.UILayoutDesignerManager);
+                    ValroTix.Export.SchemaSerializer schemaSerializer = new ValroTix.Export.SchemaSerializer();
 
                     schemaSerializer.SaveScript(new ValroTix.Export.DatabaseSchemaObject()
                     {
-                        Layouts = expSchemaList,
-                        Schemas = userList,
-                        Lookups = pickListList
+                        TableSchemas = expSchemaList,
+                        Users = userList,
+                        Picklists = pickListList
                     }, locationTextEdit.Text);
                 }
 

@@ -1,0 +1,11 @@
+namespace ValroTix.Core
+{
+    public enum CRecordType
+    {
+        Contact,
+        Company,
+        Group,
+        Opporunity,
+        CustomTable
+    }
+}
