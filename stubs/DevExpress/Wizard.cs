@@ -12,20 +12,6 @@ namespace DevExpress.XtraWizard
 {
     public enum Direction { Forward, Backward }
 
-    public class WizardPageChangingEventArgs : CancelEventArgs
-    {
-        public WizardPageChangingEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction)
-        {
-            PrevPage = prevPage;
-            Page = page;
-            Direction = direction;
-        }
-
-        public BaseWizardPage PrevPage { get; }
-        public BaseWizardPage Page { get; }
-        public Direction Direction { get; }
-    }
-
     public class WizardPageChangedEventArgs : EventArgs
     {
         public WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction)
@@ -38,6 +24,13 @@ namespace DevExpress.XtraWizard
         public BaseWizardPage PrevPage { get; }
         public BaseWizardPage Page { get; }
         public Direction Direction { get; }
+    }
+
+    public class WizardPageChangingEventArgs : WizardPageChangedEventArgs
+    {
+        public WizardPageChangingEventArgs(BaseWizardPage prevPage, BaseWizardPage page, Direction direction) : base(prevPage, page, direction) { }
+
+        public bool Cancel { get; set; }
     }
 
     public delegate void WizardPageChangingEventHandler(object sender, WizardPageChangingEventArgs e);
