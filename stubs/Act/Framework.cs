@@ -145,7 +145,6 @@ namespace Act.Framework.Activities
     {
         public Guid ID { get; set; } = Guid.NewGuid();
         public Guid ActivityID { get; set; }
-        public string Regarding { get; set; }
         public bool IsCleared { get; set; }
     }
 
@@ -291,7 +290,7 @@ namespace Act.Framework.Users
 
 namespace Act.Framework.PickLists
 {
-    public enum PickListType { Custom, System }
+    public enum PickListType { Custom }
 
     public class PickListItem
     {

@@ -14,7 +14,7 @@ namespace Act.UI
 {
     public delegate void CommandHandler(string commandName);
 
-    public enum RegisterType { Global, View }
+    public enum RegisterType { Global }
 
     public class ActApplication : Form
     {
@@ -106,8 +106,6 @@ namespace Act.UI.Core
     {
         private readonly List<CommandBarControl> controls = new List<CommandBarControl>();
 
-        public int Count => controls.Count;
-
         /// <summary>The control of that name on this bar, or null.</summary>
         public CommandBarControl this[string name] => controls.FirstOrDefault(c => c.Name == name);
 
@@ -127,7 +125,7 @@ namespace Act.UI.Core
 
     public class CommandBarControl : IDisposable
     {
-        public enum ItemDisplayStyle { Image, Text, ImageAndText }
+        public enum ItemDisplayStyle { Image }
 
         private readonly List<CommandBarControl> subItems = new List<CommandBarControl>();
 
@@ -137,7 +135,6 @@ namespace Act.UI.Core
         public CommandBarControls Parent { get; set; }
         public Icon Icon { get; set; }
         public bool HasSeparator { get; set; }
-        public IReadOnlyList<CommandBarControl> SubItems => subItems;
 
         public void AddSubItem(CommandBarControl item) => subItems.Add(item);
 
@@ -156,12 +153,8 @@ namespace Act.UI.Core
             Description = description;
             Icon = icon;
             Command = command;
-            LargeImage = largeImage;
-            Image = image;
         }
 
         public string Command { get; }
-        public Image LargeImage { get; }
-        public Image Image { get; }
     }
 }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
+    public enum DefaultBoolean { False }
 }
 
 namespace DevExpress.XtraBars
@@ -25,9 +25,9 @@ namespace DevExpress.XtraBars.Ribbon
 {
     using DevExpress.Utils;
 
-    public enum RibbonControlStyle { Default, Office2013, MacOffice }
+    public enum RibbonControlStyle { Office2013, MacOffice }
 
-    public enum ShowPageHeadersMode { Default, Show, Hide }
+    public enum ShowPageHeadersMode { Show, Hide }
 
     public class RibbonForm : Form
     {
@@ -127,7 +127,7 @@ namespace DevExpress.XtraEditors
 {
     using DevExpress.XtraEditors.Repository;
 
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Vertical }
 
     public class SimpleButton : Button { }
 
