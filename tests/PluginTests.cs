@@ -17,7 +17,8 @@ public class PluginTests
         plugin.OnLoad(host);
         Assert.Empty(host.Commands);
 
-        host.LogOn();
+        // The menu's parent is found by a hidden name, so adding the entries fails and says so.
+        Assert.Single(ClosingMessageBoxes(() => host.LogOn()));
         Assert.Single(host.Commands);
 
         host.LogOff();

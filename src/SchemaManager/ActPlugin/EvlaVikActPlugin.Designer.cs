@@ -41,10 +41,14 @@ namespace SchemaManager.ActPlugin {
         }
         
         private void OnExportSchemaCommand(string commandName) {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ExportSchemaForm());
+            using (ExportSchemaForm form = new ExportSchemaForm()) {
+                SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(form);
+            }
         }
         
         public void OnUnLoad() {
+            application.AfterLogon -= new EventHandler(OnAfterLogon);
+            application.BeforeLogoff -= new EventHandler(OnBeforeLogoff);
         }
         
         /// <summary>
@@ -94,6 +98,7 @@ namespace SchemaManager.ActPlugin {
                 }
             }
             catch {
+                throw;
             }
         }
         
@@ -134,7 +139,9 @@ namespace SchemaManager.ActPlugin {
         }
         
         private void OnImportSchemaCommand(string commandName) {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ImportSchemaForm());
+            using (ImportSchemaForm form = new ImportSchemaForm()) {
+                SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(form);
+            }
         }
         
         public EvlaVikActPlugin() {

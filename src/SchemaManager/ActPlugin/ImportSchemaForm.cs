@@ -75,6 +75,7 @@ namespace SchemaManager.ActPlugin
             {
                 logger.LogAndPromptError("");
                 this.Close();
+                return;
             }
 
             fileNameTextEdit.Text = fileName;
@@ -98,6 +99,7 @@ namespace SchemaManager.ActPlugin
             {
                 fileNameTextEdit.Text = fileDialog.FileName;
             }
+            fileDialog.Dispose();
         }
         /// <summary>
         /// Arriving at the table list loads the chosen file and lists its tables; arriving at the

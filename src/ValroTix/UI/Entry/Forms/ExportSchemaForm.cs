@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using Act.UI;
 using DevExpress.Utils;
@@ -14,6 +15,10 @@ namespace ValroTix.UI.Entry.Forms
 {
     public partial class ExportSchemaForm : RibbonForm
     {
+        // Read on the UI thread when the export starts, so that the worker does not touch the controls.
+        private List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> checkedTables;
+        private string schemaFileName;
+
         public ExportSchemaForm()
         {
             InitializeComponent();
@@ -63,6 +68,7 @@ namespace ValroTix.UI.Entry.Forms
                 // path.
                 locationTextEdit.Text = sfd.FileName;
             }
+            sfd.Dispose();
         }
 
         private void wizardControl1_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
@@ -115,6 +121,8 @@ namespace ValroTix.UI.Entry.Forms
             // ReportProgress throws unless this is true, so it must be set before RunWorkerAsync.
             backgroundWorker1.WorkerReportsProgress = true;
 
+            checkedTables = this.tablesCheckedListBox.CheckedItems.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().ToList();
+            schemaFileName = locationTextEdit.Text;
             backgroundWorker1.RunWorkerAsync();
         }
 
@@ -201,7 +209,7 @@ namespace ValroTix.UI.Entry.Forms
                 }
 
                 int tcount = 0;
-                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in this.tablesCheckedListBox.CheckedItems)
+                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem item in checkedTables)
                 {
                     tcount++;
                     (sender as System.ComponentModel.BackgroundWorker).ReportProgress(tcount);
@@ -260,7 +268,7 @@ namespace ValroTix.UI.Entry.Forms
 
                 // The file is saved only when at least one table is checked. The tables page
                 // already blocks moving on with none checked.
-                if (this.tablesCheckedListBox.CheckedIndices.Count > 0)
+                if (checkedTables.Count > 0)
                 {
                     ValroTix.Export.SchemaSerializer schemaSerializer = new ValroTix.Export.SchemaSerializer();
 
@@ -269,7 +277,7 @@ namespace ValroTix.UI.Entry.Forms
                         TableSchemas = expSchemaList,
                         Users = userList,
                         Picklists = pickListList
-                    }, locationTextEdit.Text);
+                    }, schemaFileName);
                 }
 
                 this.Invoke(new MethodInvoker(delegate
