@@ -41,9 +41,7 @@ namespace SchemaManager.ActPlugin {
         }
         
         private void OnExportSchemaCommand(string commandName) {
-            using (ExportSchemaForm form = new ExportSchemaForm()) {
-                SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(form);
-            }
+            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ExportSchemaForm());
         }
         
         public void OnUnLoad() {
@@ -139,9 +137,7 @@ namespace SchemaManager.ActPlugin {
         }
         
         private void OnImportSchemaCommand(string commandName) {
-            using (ImportSchemaForm form = new ImportSchemaForm()) {
-                SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(form);
-            }
+            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ImportSchemaForm());
         }
         
         public EvlaVikActPlugin() {
@@ -186,7 +182,9 @@ namespace SchemaManager.ActPlugin {
         
         internal static System.Windows.Forms.DialogResult ShowForm(object form) {
             System.Windows.Forms.Form typedTarget = ((System.Windows.Forms.Form)(form));
-            return typedTarget.ShowDialog();
+            using (typedTarget) {
+                return typedTarget.ShowDialog();
+            }
         }
         
         internal static object GetExplorer(object target) {
