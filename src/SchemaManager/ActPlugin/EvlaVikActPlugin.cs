@@ -18,12 +18,12 @@ namespace SchemaManager.ActPlugin {
         
         public void OnLoad(ActApplication app) {
             application = app;
-            SchemaManager.ActPlugin.EvlaVikActPlugin.AddAfterLogonHandler(app, new EventHandler(OnAfterLogon));
-            SchemaManager.ActPlugin.EvlaVikActPlugin.AddBeforeLogoffHandler(application, new EventHandler(OnBeforeLogoff));
+            AddAfterLogonHandler(app, new EventHandler(OnAfterLogon));
+            AddBeforeLogoffHandler(application, new EventHandler(OnBeforeLogoff));
         }
         
         private void OnBeforeLogoff(object sender, EventArgs e) {
-            this.RemoveSubMenu(((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(3716))));
+            this.RemoveSubMenu(((string)(GetResourceText(3716))));
         }
         
         private void OnMenuGroupCommand(string commandName) {
@@ -31,17 +31,17 @@ namespace SchemaManager.ActPlugin {
         
         private void OnAfterLogon(object sender, EventArgs e) {
             try {
-                this.AddSubMenu(((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(3716))), ((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(198))), null, false, new CommandHandler(this.OnMenuGroupCommand), false, true);
-                this.AddSubMenu(((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(3816))), ((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(3930))), null, false, new CommandHandler(this.OnImportSchemaCommand), false, true);
-                this.AddSubMenu(((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(3960))), ((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4074))), null, false, new CommandHandler(this.OnExportSchemaCommand), false, true);
+                this.AddSubMenu(((string)(GetResourceText(3716))), ((string)(GetResourceText(198))), null, false, new CommandHandler(this.OnMenuGroupCommand), false, true);
+                this.AddSubMenu(((string)(GetResourceText(3816))), ((string)(GetResourceText(3930))), null, false, new CommandHandler(this.OnImportSchemaCommand), false, true);
+                this.AddSubMenu(((string)(GetResourceText(3960))), ((string)(GetResourceText(4074))), null, false, new CommandHandler(this.OnExportSchemaCommand), false, true);
             }
             catch (System.Exception ex) {
-                SchemaManager.ActPlugin.EvlaVikActPlugin.ShowMessage(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExceptionMessage(ex));
+                ShowMessage(GetExceptionMessage(ex));
             }
         }
         
         private void OnExportSchemaCommand(string commandName) {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ExportSchemaForm());
+            ShowForm(new ExportSchemaForm());
         }
         
         public void OnUnLoad() {
@@ -54,8 +54,8 @@ namespace SchemaManager.ActPlugin {
         /// </summary>
         private void RemoveMenu(string name) {
             try {
-                CommandBarControl control = ((CommandBarControl)(SchemaManager.ActPlugin.EvlaVikActPlugin.FindControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), name)));
-                SchemaManager.ActPlugin.EvlaVikActPlugin.RemoveControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), control);
+                CommandBarControl control = ((CommandBarControl)(FindControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), name)));
+                RemoveControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), control);
             }
             catch {
             }
@@ -66,10 +66,10 @@ namespace SchemaManager.ActPlugin {
         /// </summary>
         private void AddMenu(string name, string description, string parentName, System.Drawing.Image largeImage, System.Drawing.Image image) {
             CommandBarButton control = new CommandBarButton(name, description, null, parentName, largeImage, image);
-            SchemaManager.ActPlugin.EvlaVikActPlugin.SetDisplayStyle(control, CommandBarControl.ItemDisplayStyle.Image);
-            SchemaManager.ActPlugin.EvlaVikActPlugin.SetParent(control, SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))));
-            if (!SchemaManager.ActPlugin.EvlaVikActPlugin.ContainsControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), parentName)) {
-                SchemaManager.ActPlugin.EvlaVikActPlugin.AddControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), control);
+            SetDisplayStyle(control, CommandBarControl.ItemDisplayStyle.Image);
+            SetParent(control, GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))));
+            if (!ContainsControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), parentName)) {
+                AddControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), control);
             }
         }
         
@@ -83,16 +83,16 @@ namespace SchemaManager.ActPlugin {
                 if (this.CommandExists(name)) {
                     this.RemoveSubMenu(name);
                 }
-                first = ((CommandBarControl)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), this.GetParentName(name))));
+                first = ((CommandBarControl)(GetControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), this.GetParentName(name))));
                 button = new CommandBarButton(description, description, null, name, null, null);
-                SchemaManager.ActPlugin.EvlaVikActPlugin.SetDisplayStyle(button, CommandBarControl.ItemDisplayStyle.Image);
+                SetDisplayStyle(button, CommandBarControl.ItemDisplayStyle.Image);
                 if (icon != null) {
-                    SchemaManager.ActPlugin.EvlaVikActPlugin.SetIcon(button, icon);
+                    SetIcon(button, icon);
                 }
-                SchemaManager.ActPlugin.EvlaVikActPlugin.SetSeparator(button, hasSeparator);
-                SchemaManager.ActPlugin.EvlaVikActPlugin.RegisterCommand2(application, name, new CommandHandler(handler), Act.UI.RegisterType.Global);
+                SetSeparator(button, hasSeparator);
+                RegisterCommand2(application, name, new CommandHandler(handler), Act.UI.RegisterType.Global);
                 if (isSubMenu) {
-                    SchemaManager.ActPlugin.EvlaVikActPlugin.AddSubItem2(first, button);
+                    AddSubItem2(first, button);
                 }
             }
             catch {
@@ -104,14 +104,14 @@ namespace SchemaManager.ActPlugin {
         /// 检查Command是否存在
         /// </summary>
         private bool CommandExists(string name) {
-            return (SchemaManager.ActPlugin.EvlaVikActPlugin.GetControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), name) != null);
+            return (GetControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), name) != null);
         }
         
         /// <summary>
         /// 获取父节点名称
         /// </summary>
         private string GetParentName(string name) {
-            return ((string)(SchemaManager.ActPlugin.EvlaVikActPlugin.Substring2(name, 0, SchemaManager.ActPlugin.EvlaVikActPlugin.FindLastIndex(name, SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(1088)))));
+            return ((string)(Substring2(name, 0, FindLastIndex(name, GetResourceText(1088)))));
         }
         
         /// <summary>
@@ -120,34 +120,34 @@ namespace SchemaManager.ActPlugin {
         private void RemoveSubMenu(string name) {
             CommandBarControl sub = null;
             try {
-                SchemaManager.ActPlugin.EvlaVikActPlugin.RevokeCommand2(application, name);
-                sub = ((CommandBarControl)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), name)));
+                RevokeCommand2(application, name);
+                sub = ((CommandBarControl)(GetControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), name)));
                 if ((sub == null)) {
                     return;
                 }
-                SchemaManager.ActPlugin.EvlaVikActPlugin.RemoveSubItem2(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControl(SchemaManager.ActPlugin.EvlaVikActPlugin.GetControlCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBar(SchemaManager.ActPlugin.EvlaVikActPlugin.GetCommandBarCollection(SchemaManager.ActPlugin.EvlaVikActPlugin.GetExplorer(application)), SchemaManager.ActPlugin.EvlaVikActPlugin.GetResourceText(4104))), this.GetParentName(name)), sub);
-                System.Drawing.Icon icon = ((System.Drawing.Icon)(SchemaManager.ActPlugin.EvlaVikActPlugin.GetIcon(sub)));
+                RemoveSubItem2(GetControl(GetControlCollection(GetCommandBar(GetCommandBarCollection(GetExplorer(application)), GetResourceText(4104))), this.GetParentName(name)), sub);
+                System.Drawing.Icon icon = ((System.Drawing.Icon)(GetIcon(sub)));
                 if (icon != null) {
-                    SchemaManager.ActPlugin.EvlaVikActPlugin.DisposeIcon(icon);
+                    DisposeIcon(icon);
                 }
-                SchemaManager.ActPlugin.EvlaVikActPlugin.DisposeControl(sub);
+                DisposeControl(sub);
             }
             catch {
             }
         }
         
         private void OnImportSchemaCommand(string commandName) {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.ShowForm(new ImportSchemaForm());
+            ShowForm(new ImportSchemaForm());
         }
         
         public EvlaVikActPlugin() {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.InitializeLibrary();
-            SchemaManager.ActPlugin.EvlaVikActPlugin.InitializeInstance(this);
+            InitializeLibrary();
+            InitializeInstance(this);
         }
         
         static EvlaVikActPlugin() {
-            SchemaManager.ActPlugin.EvlaVikActPlugin.InitializeNativeLibrary();
-            SchemaManager.ActPlugin.EvlaVikActPlugin.InitializeLibrary();
+            InitializeNativeLibrary();
+            InitializeLibrary();
         }
         
         internal static void AddAfterLogonHandler(object target, object handler) {
