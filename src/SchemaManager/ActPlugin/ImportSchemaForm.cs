@@ -23,14 +23,10 @@ namespace SchemaManager.ActPlugin
         #region Private members
 
         private bool isExternalRequest = false;
-        private ValroTix.Export.DatabaseSchemaObject schemaObject;
+        private DatabaseSchemaObject schemaObject;
 
         private BackgroundWorker backgroundWorker;
-        /// <summary>
-        /// The shared logger instance is cast to Logger. The cast throws if GetInstance returns
-        /// another type.
-        /// </summary>
-        private Logger logger = (Logger)ValroTix.Utilities.Logger.GetInstance;
+        private Logger logger = Logger.GetInstance;
         #endregion
         /// <summary>
         /// Gets or sets the value of whether the request is from an external program
@@ -70,8 +66,8 @@ namespace SchemaManager.ActPlugin
                 return;
             }
 
-            fileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), string.Concat(ValroTix.Shared.ActHelper.GetActFwk().CurrentDatabase, ResourceLookup.GetString(0)));
-            if (!System.IO.File.Exists(fileName))
+            fileName = Path.Combine(Path.GetTempPath(), string.Concat(ActHelper.GetActFwk().CurrentDatabase, ResourceLookup.GetString(0)));
+            if (!File.Exists(fileName))
             {
                 logger.LogAndPromptError("");
                 this.Close();
@@ -122,7 +118,7 @@ namespace SchemaManager.ActPlugin
 
                 if (this.schemaObject != null)
                 {
-                    foreach (ValroTix.Export.TableSchemaForExport table in this.schemaObject.TableSchemas)
+                    foreach (TableSchemaForExport table in this.schemaObject.TableSchemas)
                     {
                         this.exportedObjectsList.Items.Add(table.TableName);
                     }
@@ -230,7 +226,7 @@ namespace SchemaManager.ActPlugin
                 worker.ReportProgress(i, ResourceLookup.GetString(294));
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Database.LockDatabase(
+                    ActHelper.GetActFwk().Database.LockDatabase(
                         Act.Framework.DatabaseLockReason.SchemaExport);
 
                 });
@@ -238,20 +234,20 @@ namespace SchemaManager.ActPlugin
                 worker.ReportProgress(i, ResourceLookup.GetString(330));
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Fields.SuspendSchemaChangeNotification();
+                    ActHelper.GetActFwk().Fields.SuspendSchemaChangeNotification();
                 });
 
                 /* import users */
                 if (createUsers.Checked)
                 {
                     worker.ReportProgress(i, "");
-                    foreach (ValroTix.Export.DatabaseUser user in this.schemaObject.Users)
+                    foreach (DatabaseUser user in this.schemaObject.Users)
                     {
                         worker.ReportProgress(i, string.Concat(ResourceLookup.GetString(364), user.UserLogOn));
 
                         // Logons are compared case-insensitively, so "JSmith" and "jsmith" count
                         // as the same user. Existing users are left unchanged.
-                        if (ValroTix.Shared.ActHelper.GetActFwk().Users.Users.Where(x => x.UserLogOn.ToLower() == user.UserLogOn.ToLower()).FirstOrDefault() != null)
+                        if (ActHelper.GetActFwk().Users.Users.Where(x => x.UserLogOn.ToLower() == user.UserLogOn.ToLower()).FirstOrDefault() != null)
                         {
                             worker.ReportProgress(i, ResourceLookup.GetString(400));
                         }
@@ -259,16 +255,16 @@ namespace SchemaManager.ActPlugin
                         {
                             worker.ReportProgress(i, ResourceLookup.GetString(440));
 
-                            Act.Framework.Roles.Role userRole = ValroTix.Shared.ActHelper.GetActFwk().Roles.GetRole(user.RoleID);
+                            Act.Framework.Roles.Role userRole = ActHelper.GetActFwk().Roles.GetRole(user.RoleID);
                             // A contact record is created first, because CreateUser takes it as
                             // the new user's contact. The contact is saved before the user is
                             // created.
-                            Act.Framework.Contacts.Contact userContact = ValroTix.Shared.ActHelper.GetActFwk().Contacts.CreateContact();
+                            Act.Framework.Contacts.Contact userContact = ActHelper.GetActFwk().Contacts.CreateContact();
                             userContact.FullName = user.DisplayName;
                             userContact.Update();
 
                             Act.Framework.Users.User newUser =
-                                (Act.Framework.Users.User)ValroTix.Shared.ActHelper.GetActFwk().Users.CreateUser(
+                                (Act.Framework.Users.User)ActHelper.GetActFwk().Users.CreateUser(
                                 user.UserLogOn, string.Empty, userRole, userContact,
                                  //Converts the string status to the enum value
                                 (Act.Framework.Users.Status)Enum.Parse(typeof(Act.Framework.Users.Status), user.Status),
@@ -322,12 +318,12 @@ namespace SchemaManager.ActPlugin
                 logger.Log(ResourceLookup.GetString(504));
                 worker.ReportProgress(i, ResourceLookup.GetString(546));
 
-                foreach (ValroTix.Export.ActPickList pickList in this.schemaObject.Picklists)
+                foreach (ActPickList pickList in this.schemaObject.Picklists)
                 {
                     logger.Log(string.Concat(ResourceLookup.GetString(588), pickList.PicklistName));
                     worker.ReportProgress(i, string.Concat(ResourceLookup.GetString(632), pickList.PicklistName));
 
-                    Act.Framework.PickLists.PickList existingPickList = ValroTix.Shared.ActHelper.GetActFwk().PickLists.GetPickListByName(pickList.PicklistName);
+                    Act.Framework.PickLists.PickList existingPickList = ActHelper.GetActFwk().PickLists.GetPickListByName(pickList.PicklistName);
 
                     // if picklist already exists, do not modify or overwrite
                     if (existingPickList != null)
@@ -339,7 +335,7 @@ namespace SchemaManager.ActPlugin
                     else
                     {
                         // create picklist
-                        Act.Framework.PickLists.PickList newPickList = (Act.Framework.PickLists.PickList)ValroTix.Shared.ActHelper.GetActFwk().PickLists.CreatePickList(Act.Framework.PickLists.PickListType.Custom, pickList.PicklistName);
+                        Act.Framework.PickLists.PickList newPickList = (Act.Framework.PickLists.PickList)ActHelper.GetActFwk().PickLists.CreatePickList(Act.Framework.PickLists.PickListType.Custom, pickList.PicklistName);
                         newPickList.IsAutoInsert = pickList.AutomaticallyAddItems;
                         newPickList.IsEditable = pickList.AllowEdit;
 
@@ -348,7 +344,7 @@ namespace SchemaManager.ActPlugin
                         // Items are de-duplicated by the value's string form, and the first
                         // occurrence wins. The comparison is case-sensitive, so "A" and "a" are
                         // both added.
-                        foreach (ValroTix.Export.PickListItemValue pickListItem in pickList.Items)
+                        foreach (PickListItemValue pickListItem in pickList.Items)
                         {
                             string value = pickListItem.Value.ToString();
 
@@ -366,7 +362,7 @@ namespace SchemaManager.ActPlugin
 
                         // The list and all of its items are saved in a single update after the
                         // loop.
-                        ValroTix.Shared.ActHelper.GetActFwk().PickLists.UpdatePickList(newPickList);
+                        ActHelper.GetActFwk().PickLists.UpdatePickList(newPickList);
                         logger.Log(ResourceLookup.GetString(710));
                         worker.ReportProgress(i, ResourceLookup.GetString(744));
                     }
@@ -386,23 +382,23 @@ namespace SchemaManager.ActPlugin
                     string tableName = checkedItem.ToString();
                     worker.ReportProgress(i, string.Concat(ResourceLookup.GetString(898), tableName));
 
-                    ValroTix.Core.CRecordType type = ValroTix.Core.CRecordType.Contact;
+                    CRecordType type = CRecordType.Contact;
 
                     // Exported table names are matched case-insensitively against the checked item
                     // text.
-                    ValroTix.Export.TableSchemaForExport tsForExport = schemaObject.TableSchemas.Where(x => x.TableName.ToLower() == tableName.ToLower()).FirstOrDefault();
+                    TableSchemaForExport tsForExport = schemaObject.TableSchemas.Where(x => x.TableName.ToLower() == tableName.ToLower()).FirstOrDefault();
 
                     if (tsForExport.TableName == ResourceLookup.GetString(938) || tsForExport.TableName == ResourceLookup.GetString(956) || tsForExport.TableName == ResourceLookup.GetString(970) || tsForExport.TableName == ResourceLookup.GetString(988))
                     {
 
                         worker.ReportProgress(i, ResourceLookup.GetString(1014));
                         // sort the fields
-                        tsForExport.Fields.Sort(delegate(ValroTix.Export.TableField b, ValroTix.Export.TableField a) { return a.FieldDisplayName.CompareTo(b.FieldDisplayName); });
+                        tsForExport.Fields.Sort(delegate(TableField b, TableField a) { return a.FieldDisplayName.CompareTo(b.FieldDisplayName); });
 
 
                         int numberOfFields = tsForExport.Fields.Count;
                         int ct = 0;
-                        foreach (ValroTix.Export.TableField f in tsForExport.Fields)
+                        foreach (TableField f in tsForExport.Fields)
                         {
                             ct++;
                             worker.ReportProgress(i, string.Concat(ResourceLookup.GetString(1050), ct, ResourceLookup.GetString(1088), numberOfFields, ResourceLookup.GetString(1094), f.FieldDisplayName));
@@ -415,7 +411,7 @@ namespace SchemaManager.ActPlugin
                             if (tableName == ResourceLookup.GetString(938) || tableName == ResourceLookup.GetString(970) ||
                                 tableName == ResourceLookup.GetString(956) || tableName == ResourceLookup.GetString(1104))
                             {
-                                ValroTix.Core.CustomFieldType ctype = f.FieldType;
+                                CustomFieldType ctype = f.FieldType;
 
                                 if (ctype.ToString() == ResourceLookup.GetString(1128))
                                 {
@@ -426,28 +422,28 @@ namespace SchemaManager.ActPlugin
                             if (tableName == ResourceLookup.GetString(938))
                             {
                                 // Contact table
-                                type = ValroTix.Core.CRecordType.Contact;
+                                type = CRecordType.Contact;
                                 // Enum.Parse throws if the exported type name has no FieldDataType
                                 // member. That exception ends the import.
-                                Act.Framework.Database.FieldDataType phonefieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
+                                Act.Framework.Database.FieldDataType fieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
 
-                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingPhoneField = null;
-                                if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingField = null;
+                                if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                 {
                                     // Phone fields are matched by the name returned from
                                     // GetRealPhoneFieldName, not by the exported display name.
                                     // Other fields are matched by display name. An existing match
                                     // is never modified.
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetContactFieldByDisplayName(ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
+                                    existingField = ActHelper.GetContactFieldByDisplayName(ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
                                 }
                                 else
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetContactFieldByDisplayName(f.FieldDisplayName);
+                                    existingField = ActHelper.GetContactFieldByDisplayName(f.FieldDisplayName);
                                 }
 
-                                if (existingPhoneField == null)
+                                if (existingField == null)
                                 {
-                                    if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                    if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                     {
                                         // Phone fields are not saved as FieldDescriptors. They are
                                         // created as phone templates on the UI thread under the
@@ -458,7 +454,7 @@ namespace SchemaManager.ActPlugin
                                         // fields.
                                         this.Invoke((MethodInvoker)delegate
                                         {
-                                            string phoneName = ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
+                                            string phoneName = ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
                                             try
                                             {
                                                 // type is captured by the closure. It was set just
@@ -466,7 +462,7 @@ namespace SchemaManager.ActPlugin
                                                 // moves on, so the closure sees the current record
                                                 // type.
                                                 PhoneTemplate phone = new PhoneTemplate(phoneName, (Act.Framework.RecordType)Enum.Parse(typeof(Act.Framework.RecordType), type.ToString()));
-                                                Act.Framework.Database.TemplateManager tm = new TemplateManager((Act.Framework.ActFramework)ValroTix.Shared.ActHelper.GetActFwk());
+                                                Act.Framework.Database.TemplateManager tm = new TemplateManager(ActHelper.GetActFwk());
                                                 tm.GetPhoneTemplates(Act.Framework.RecordType.Contact);
                                                 tm.Save(phone);
                                             }
@@ -484,7 +480,7 @@ namespace SchemaManager.ActPlugin
                                     {
                                         // The contact descriptor is built without f.FieldName. The
                                         // company, group and opportunity branches pass it.
-                                        field = new FieldDescriptor(f.FieldDisplayName, RecordType.Contact, phonefieldDataType);
+                                        field = new FieldDescriptor(f.FieldDisplayName, RecordType.Contact, fieldDataType);
                                         worker.ReportProgress(i, ResourceLookup.GetString(1148));
                                     }
                                 }
@@ -497,30 +493,30 @@ namespace SchemaManager.ActPlugin
                             else if (tableName == ResourceLookup.GetString(970))
                             {
                                 //Company
-                                type = ValroTix.Core.CRecordType.Company;
-                                Act.Framework.Database.FieldDataType phonefieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
+                                type = CRecordType.Company;
+                                Act.Framework.Database.FieldDataType fieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
 
-                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingPhoneField = null;
-                                if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingField = null;
+                                if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetCompanyFieldByDisplayName(ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
+                                    existingField = ActHelper.GetCompanyFieldByDisplayName(ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
                                 }
                                 else
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetCompanyFieldByDisplayName(f.FieldDisplayName);
+                                    existingField = ActHelper.GetCompanyFieldByDisplayName(f.FieldDisplayName);
                                 }
 
-                                if (existingPhoneField == null)
+                                if (existingField == null)
                                 {
-                                    if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                    if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                     {
                                         this.Invoke((MethodInvoker)delegate
                                         {
-                                            string phoneName = ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
+                                            string phoneName = ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
                                             try
                                             {
                                                 PhoneTemplate phone = new PhoneTemplate(phoneName, (Act.Framework.RecordType)Enum.Parse(typeof(Act.Framework.RecordType), type.ToString()));
-                                                Act.Framework.Database.TemplateManager tm = new TemplateManager((Act.Framework.ActFramework)ValroTix.Shared.ActHelper.GetActFwk());
+                                                Act.Framework.Database.TemplateManager tm = new TemplateManager(ActHelper.GetActFwk());
                                                 tm.Save(phone);
                                             }
                                             catch (Exception ex)
@@ -550,30 +546,30 @@ namespace SchemaManager.ActPlugin
                             else if (tableName == ResourceLookup.GetString(956))
                             {
                                 //Group
-                                type = ValroTix.Core.CRecordType.Group;
-                                Act.Framework.Database.FieldDataType phonefieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
+                                type = CRecordType.Group;
+                                Act.Framework.Database.FieldDataType fieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
 
-                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingPhoneField = null;
-                                if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingField = null;
+                                if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetGroupFieldByDisplayName(ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
+                                    existingField = ActHelper.GetGroupFieldByDisplayName(ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
                                 }
                                 else
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetGroupFieldByDisplayName(f.FieldDisplayName);
+                                    existingField = ActHelper.GetGroupFieldByDisplayName(f.FieldDisplayName);
                                 }
 
-                                if (existingPhoneField == null)
+                                if (existingField == null)
                                 {
-                                    if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                    if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                     {
                                         this.Invoke((MethodInvoker)delegate
                                         {
-                                            string phoneName = ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
+                                            string phoneName = ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
                                             try
                                             {
                                                 PhoneTemplate phone = new PhoneTemplate(phoneName, (Act.Framework.RecordType)Enum.Parse(typeof(Act.Framework.RecordType), type.ToString()));
-                                                Act.Framework.Database.TemplateManager tm = new TemplateManager((Act.Framework.ActFramework)ValroTix.Shared.ActHelper.GetActFwk());
+                                                Act.Framework.Database.TemplateManager tm = new TemplateManager(ActHelper.GetActFwk());
                                                 tm.Save(phone);
                                             }
                                             catch (Exception ex)
@@ -603,30 +599,30 @@ namespace SchemaManager.ActPlugin
                             else if (tableName == ResourceLookup.GetString(988))
                             {
                                 //must be Opportunity
-                                type = ValroTix.Core.CRecordType.Opporunity;
-                                Act.Framework.Database.FieldDataType phonefieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
+                                type = CRecordType.Opporunity;
+                                Act.Framework.Database.FieldDataType fieldDataType = (Act.Framework.Database.FieldDataType)Enum.Parse(typeof(Act.Framework.Database.FieldDataType), f.FieldType.ToString());
 
-                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingPhoneField = null;
-                                if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                Act.Framework.MutableEntities.MutableEntityFieldDescriptor existingField = null;
+                                if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetOpportunityFieldByDisplayName(ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
+                                    existingField = ActHelper.GetOpportunityFieldByDisplayName(ActHelper.GetRealPhoneFieldName(f.FieldDisplayName));
                                 }
                                 else
                                 {
-                                    existingPhoneField = ValroTix.Shared.ActHelper.GetOpportunityFieldByDisplayName(f.FieldDisplayName);
+                                    existingField = ActHelper.GetOpportunityFieldByDisplayName(f.FieldDisplayName);
                                 }
 
-                                if (existingPhoneField == null)
+                                if (existingField == null)
                                 {
-                                    if (phonefieldDataType == Act.Framework.Database.FieldDataType.Phone)
+                                    if (fieldDataType == Act.Framework.Database.FieldDataType.Phone)
                                     {
                                         this.Invoke((MethodInvoker)delegate
                                         {
-                                            string phoneName = ValroTix.Shared.ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
+                                            string phoneName = ActHelper.GetRealPhoneFieldName(f.FieldDisplayName);
                                             try
                                             {
                                                 PhoneTemplate phone = new PhoneTemplate(phoneName, (Act.Framework.RecordType)Enum.Parse(typeof(Act.Framework.RecordType), type.ToString()));
-                                                Act.Framework.Database.TemplateManager tm = new TemplateManager((Act.Framework.ActFramework)ValroTix.Shared.ActHelper.GetActFwk());
+                                                Act.Framework.Database.TemplateManager tm = new TemplateManager(ActHelper.GetActFwk());
                                                 tm.Save(phone);
                                             }
                                             catch (Exception ex)
@@ -656,7 +652,7 @@ namespace SchemaManager.ActPlugin
                             {
                                 // Tables that are not one of the four record types are listed and
                                 // counted for progress, but their fields are not handled here.
-                                type = ValroTix.Core.CRecordType.CustomTable;
+                                type = CRecordType.CustomTable;
                                 continue; //don't handle here
                             }
 
@@ -742,7 +738,7 @@ namespace SchemaManager.ActPlugin
                                 {
                                     // The dropdown is looked up by name after the dropdown import
                                     // above, so a list created in this run is found here.
-                                    Act.Framework.PickLists.PickList dropdown = (Act.Framework.PickLists.PickList)ValroTix.Shared.ActHelper.GetActFwk().PickLists.GetPickListByName(f.LinkedDropdown);
+                                    Act.Framework.PickLists.PickList dropdown = (Act.Framework.PickLists.PickList)ActHelper.GetActFwk().PickLists.GetPickListByName(f.LinkedDropdown);
                                     field.Attributes[Act.Framework.Database.FieldProperty.PickListProperty] = (new Act.Framework.Database.PickListAttribute(dropdown, f.IsLimitedToList, f.IsAllowMultiSelect, f.IsTypeAhead, f.IsDescriptionVisible));
                                 }
 
@@ -750,9 +746,9 @@ namespace SchemaManager.ActPlugin
                                 {
                                     this.Invoke((MethodInvoker)delegate
                                     {
-                                        if (f.FieldType != ValroTix.Core.CustomFieldType.Phone)
+                                        if (f.FieldType != CustomFieldType.Phone)
                                         {
-                                            ValroTix.Shared.ActHelper.GetActFwk().Fields.Save(field);
+                                            ActHelper.GetActFwk().Fields.Save(field);
                                         }
                                     });
                                 }
@@ -780,19 +776,19 @@ namespace SchemaManager.ActPlugin
 
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Fields.ResumeSchemaChangeNotification();
+                    ActHelper.GetActFwk().Fields.ResumeSchemaChangeNotification();
                 });
 
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Fields.RefreshSchema(true);
+                    ActHelper.GetActFwk().Fields.RefreshSchema(true);
                 });
 
                 if (createLayouts.Checked)
                 {
-                    string layoutFolder = ValroTix.Shared.ActHelper.GetLayoutsFolder();
+                    string layoutFolder = ActHelper.GetLayoutsFolder();
 
-                    foreach (ValroTix.Export.ActLayout act in this.schemaObject.ActLayouts)
+                    foreach (ActLayout act in this.schemaObject.ActLayouts)
                     {
                         string layoutName = act.LayoutName;
 
@@ -831,15 +827,15 @@ namespace SchemaManager.ActPlugin
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Database.UnlockDatabase();
+                    ActHelper.GetActFwk().Database.UnlockDatabase();
                 });
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Fields.ResumeSchemaChangeNotification();
+                    ActHelper.GetActFwk().Fields.ResumeSchemaChangeNotification();
                 });
                 this.Invoke((MethodInvoker)delegate
                 {
-                    ValroTix.Shared.ActHelper.GetActFwk().Fields.RefreshSchema(true);
+                    ActHelper.GetActFwk().Fields.RefreshSchema(true);
                 });
             }
 
