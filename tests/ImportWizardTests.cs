@@ -50,7 +50,7 @@ public class ImportWizardTests
         form.Show();
         Get<TextEdit>(form, "fileNameTextEdit").Text = file;
         Click(form, "Next >");
-        Get<SimpleButton>(form, "startButton").PerformClick();
+        Get<SimpleButton>(form, "selectAllButton").PerformClick();
         return ClosingMessageBoxes(() =>
         {
             Click(form, "Next >");
@@ -137,8 +137,8 @@ public class ImportWizardTests
             form.Show();
             Get<TextEdit>(form, "fileNameTextEdit").Text = SchemaFile();
             Click(form, "Next >");
-            Get<SimpleButton>(form, "startButton").PerformClick();
-            Get<SimpleButton>(form, "cancelButton").PerformClick();
+            Get<SimpleButton>(form, "selectAllButton").PerformClick();
+            Get<SimpleButton>(form, "clearAllButton").PerformClick();
 
             Assert.Single(ClosingMessageBoxes(() => Click(form, "Next >")));
             Assert.Equal(2, Get<WizardControl>(form, "wizardControl").SelectedPageIndex);
@@ -154,7 +154,7 @@ public class ImportWizardTests
         Get<TextEdit>(form, "fileNameTextEdit").Text = SchemaFile();
         WizardControl wizard = Get<WizardControl>(form, "wizardControl");
         wizard.SelectedPageIndex = 2;
-        Get<SimpleButton>(form, "startButton").PerformClick();
+        Get<SimpleButton>(form, "selectAllButton").PerformClick();
 
         wizard.SelectedPageIndex = ProgressPage;
         form.Close();

@@ -53,7 +53,7 @@ namespace SchemaManager.ActPlugin
         /// <summary>
         /// FinishClick is wired here, not in the designer. An external request reads the file that
         /// is named after the current database in the temp folder, and it skips straight to index 2
-        /// of the Pages order, which is selectFileWizardPage.
+        /// of the Pages order, which is tablesWizardPage.
         /// </summary>
         void thisForm_Load(object sender, EventArgs e)
         {
@@ -83,7 +83,7 @@ namespace SchemaManager.ActPlugin
             this.Close();
         }
 
-        void saveButton_Click(object sender, EventArgs e)
+        void browseButton_Click(object sender, EventArgs e)
         {
 
             // The chosen path is only shown in the read-only text box. Nothing is read here.
@@ -103,7 +103,7 @@ namespace SchemaManager.ActPlugin
         /// </summary>
         void wizardControl_SelectedPageChanged(object sender, DevExpress.XtraWizard.WizardPageChangedEventArgs e)
         {
-            if (e.Page == selectFileWizardPage)
+            if (e.Page == tablesWizardPage)
             {
                 this.exportedObjectsList.Items.Clear();
                 try
@@ -124,18 +124,18 @@ namespace SchemaManager.ActPlugin
                     }
                 }
             }
-            else if (e.Page == wizardPage4)
+            else if (e.Page == progressWizardPage)
             {
                 StartImport();
             }
         }
 
-        void startButton_Click(object sender, EventArgs e)
+        void selectAllButton_Click(object sender, EventArgs e)
         {
             this.exportedObjectsList.CheckAll();
         }
 
-        void cancelButton_Click(object sender, EventArgs e)
+        void clearAllButton_Click(object sender, EventArgs e)
         {
             this.exportedObjectsList.UnCheckAll();
         }
@@ -147,7 +147,7 @@ namespace SchemaManager.ActPlugin
         void wizardControl_SelectedPageChanging(object sender, DevExpress.XtraWizard.WizardPageChangingEventArgs e)
         {
 
-            if (e.PrevPage == selectFileWizardPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
+            if (e.PrevPage == tablesWizardPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
             {
 
                 if (this.exportedObjectsList.CheckedIndices.Count <= 0)
@@ -167,9 +167,9 @@ namespace SchemaManager.ActPlugin
         /// </summary>
         private void StartImport()
         {
-            this.saveProgressBar.Properties.Maximum = this.exportedObjectsList.CheckedItems.Count;
-            this.wizardPage4.AllowBack = false;
-            this.wizardPage4.AllowCancel = false;
+            this.progressBar.Properties.Maximum = this.exportedObjectsList.CheckedItems.Count;
+            this.progressWizardPage.AllowBack = false;
+            this.progressWizardPage.AllowCancel = false;
 
             this.backgroundWorker = new BackgroundWorker();
             this.backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(this.backgroundWorker_ProgressChanged);
@@ -186,7 +186,7 @@ namespace SchemaManager.ActPlugin
         /// </summary>
         void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            this.saveProgressBar.EditValue = e.ProgressPercentage;
+            this.progressBar.EditValue = e.ProgressPercentage;
 
             if (e.UserState != null)
             {
@@ -819,8 +819,8 @@ namespace SchemaManager.ActPlugin
                 this.Invoke((MethodInvoker)delegate
                 {
                     MessageBox.Show(ex.Message, ResourceLookup.GetString(198), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    wizardPage4.AllowBack = true;
-                    wizardPage4.AllowCancel = true;
+                    progressWizardPage.AllowBack = true;
+                    progressWizardPage.AllowCancel = true;
                 });
             }
             finally
@@ -906,38 +906,38 @@ namespace SchemaManager.ActPlugin
             this.ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
             this.wizardControl = new DevExpress.XtraWizard.WizardControl();
             this.welcomeWizardPage = new DevExpress.XtraWizard.WelcomeWizardPage();
-            this.selectFileWizardPage = new DevExpress.XtraWizard.WizardPage();
-            this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
-            this.startButton = new DevExpress.XtraEditors.SimpleButton();
+            this.tablesWizardPage = new DevExpress.XtraWizard.WizardPage();
+            this.clearAllButton = new DevExpress.XtraEditors.SimpleButton();
+            this.selectAllButton = new DevExpress.XtraEditors.SimpleButton();
             this.listInstructionLabelText = new DevExpress.XtraEditors.LabelControl();
             this.exportedObjectsList = new DevExpress.XtraEditors.CheckedListBoxControl();
             this.completionWizardPage = new DevExpress.XtraWizard.CompletionWizardPage();
-            this.wizardPage1 = new DevExpress.XtraWizard.WizardPage();
-            this.saveButton = new DevExpress.XtraEditors.SimpleButton();
+            this.fileWizardPage = new DevExpress.XtraWizard.WizardPage();
+            this.browseButton = new DevExpress.XtraEditors.SimpleButton();
             this.fileNameTextEdit = new DevExpress.XtraEditors.TextEdit();
-            this.selectSaveFolderText = new DevExpress.XtraEditors.LabelControl();
-            this.wizardPage2 = new DevExpress.XtraWizard.WizardPage();
+            this.selectFileText = new DevExpress.XtraEditors.LabelControl();
+            this.confirmWizardPage = new DevExpress.XtraWizard.WizardPage();
             this.selectConfirmText = new DevExpress.XtraEditors.LabelControl();
-            this.wizardPage4 = new DevExpress.XtraWizard.WizardPage();
-            this.saveStatusText = new DevExpress.XtraEditors.LabelControl();
+            this.progressWizardPage = new DevExpress.XtraWizard.WizardPage();
+            this.statusText = new DevExpress.XtraEditors.LabelControl();
             this.wizardStatus = new DevExpress.XtraEditors.MemoEdit();
-            this.saveProgressText = new DevExpress.XtraEditors.LabelControl();
-            this.saveProgressBar = new DevExpress.XtraEditors.ProgressBarControl();
-            this.wizardPage3 = new DevExpress.XtraWizard.WizardPage();
+            this.progressText = new DevExpress.XtraEditors.LabelControl();
+            this.progressBar = new DevExpress.XtraEditors.ProgressBarControl();
+            this.optionsWizardPage = new DevExpress.XtraWizard.WizardPage();
             this.createLayouts = new DevExpress.XtraEditors.CheckEdit();
             this.createUsers = new DevExpress.XtraEditors.CheckEdit();
             ((System.ComponentModel.ISupportInitialize)(this.ribbon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.wizardControl)).BeginInit();
             this.wizardControl.SuspendLayout();
-            this.selectFileWizardPage.SuspendLayout();
+            this.tablesWizardPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.exportedObjectsList)).BeginInit();
-            this.wizardPage1.SuspendLayout();
+            this.fileWizardPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fileNameTextEdit.Properties)).BeginInit();
-            this.wizardPage2.SuspendLayout();
-            this.wizardPage4.SuspendLayout();
+            this.confirmWizardPage.SuspendLayout();
+            this.progressWizardPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.wizardStatus.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.saveProgressBar.Properties)).BeginInit();
-            this.wizardPage3.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.progressBar.Properties)).BeginInit();
+            this.optionsWizardPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.createLayouts.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.createUsers.Properties)).BeginInit();
             this.SuspendLayout();
@@ -969,22 +969,22 @@ namespace SchemaManager.ActPlugin
             // wizardControl
             // 
             this.wizardControl.Controls.Add(this.welcomeWizardPage);
-            this.wizardControl.Controls.Add(this.selectFileWizardPage);
+            this.wizardControl.Controls.Add(this.tablesWizardPage);
             this.wizardControl.Controls.Add(this.completionWizardPage);
-            this.wizardControl.Controls.Add(this.wizardPage1);
-            this.wizardControl.Controls.Add(this.wizardPage2);
-            this.wizardControl.Controls.Add(this.wizardPage4);
-            this.wizardControl.Controls.Add(this.wizardPage3);
+            this.wizardControl.Controls.Add(this.fileWizardPage);
+            this.wizardControl.Controls.Add(this.confirmWizardPage);
+            this.wizardControl.Controls.Add(this.progressWizardPage);
+            this.wizardControl.Controls.Add(this.optionsWizardPage);
             this.wizardControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.wizardControl.Location = new System.Drawing.Point(0, 27);
             this.wizardControl.Name = ResourceLookup.GetString(1550);
             this.wizardControl.Pages.AddRange(new DevExpress.XtraWizard.BaseWizardPage[] {
             this.welcomeWizardPage,
-            this.wizardPage1,
-            this.selectFileWizardPage,
-            this.wizardPage3,
-            this.wizardPage2,
-            this.wizardPage4,
+            this.fileWizardPage,
+            this.tablesWizardPage,
+            this.optionsWizardPage,
+            this.confirmWizardPage,
+            this.progressWizardPage,
             this.completionWizardPage});
             this.wizardControl.Size = new System.Drawing.Size(639, 482);
             this.wizardControl.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.wizardControl_SelectedPageChanged);
@@ -996,34 +996,34 @@ namespace SchemaManager.ActPlugin
             this.welcomeWizardPage.Size = new System.Drawing.Size(422, 349);
             this.welcomeWizardPage.Visible = false;
             // 
-            // selectFileWizardPage
+            // tablesWizardPage
             // 
-            this.selectFileWizardPage.Controls.Add(this.cancelButton);
-            this.selectFileWizardPage.Controls.Add(this.startButton);
-            this.selectFileWizardPage.Controls.Add(this.listInstructionLabelText);
-            this.selectFileWizardPage.Controls.Add(this.exportedObjectsList);
-            this.selectFileWizardPage.DescriptionText = ResourceLookup.GetString(1606);
-            this.selectFileWizardPage.Name = ResourceLookup.GetString(1748);
-            this.selectFileWizardPage.Size = new System.Drawing.Size(607, 337);
-            this.selectFileWizardPage.Text = ResourceLookup.GetString(1784);
+            this.tablesWizardPage.Controls.Add(this.clearAllButton);
+            this.tablesWizardPage.Controls.Add(this.selectAllButton);
+            this.tablesWizardPage.Controls.Add(this.listInstructionLabelText);
+            this.tablesWizardPage.Controls.Add(this.exportedObjectsList);
+            this.tablesWizardPage.DescriptionText = ResourceLookup.GetString(1606);
+            this.tablesWizardPage.Name = ResourceLookup.GetString(1748);
+            this.tablesWizardPage.Size = new System.Drawing.Size(607, 337);
+            this.tablesWizardPage.Text = ResourceLookup.GetString(1784);
             // 
-            // cancelButton
+            // clearAllButton
             // 
-            this.cancelButton.Location = new System.Drawing.Point(497, 286);
-            this.cancelButton.Name = ResourceLookup.GetString(1834);
-            this.cancelButton.Size = new System.Drawing.Size(107, 23);
-            this.cancelButton.TabIndex = 3;
-            this.cancelButton.Text = ResourceLookup.GetString(1866);
-            this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
+            this.clearAllButton.Location = new System.Drawing.Point(497, 286);
+            this.clearAllButton.Name = ResourceLookup.GetString(1834);
+            this.clearAllButton.Size = new System.Drawing.Size(107, 23);
+            this.clearAllButton.TabIndex = 3;
+            this.clearAllButton.Text = ResourceLookup.GetString(1866);
+            this.clearAllButton.Click += new System.EventHandler(this.clearAllButton_Click);
             // 
-            // startButton
+            // selectAllButton
             // 
-            this.startButton.Location = new System.Drawing.Point(384, 286);
-            this.startButton.Name = ResourceLookup.GetString(1896);
-            this.startButton.Size = new System.Drawing.Size(107, 23);
-            this.startButton.TabIndex = 2;
-            this.startButton.Text = ResourceLookup.GetString(1924);
-            this.startButton.Click += new System.EventHandler(this.startButton_Click);
+            this.selectAllButton.Location = new System.Drawing.Point(384, 286);
+            this.selectAllButton.Name = ResourceLookup.GetString(1896);
+            this.selectAllButton.Size = new System.Drawing.Size(107, 23);
+            this.selectAllButton.TabIndex = 2;
+            this.selectAllButton.Text = ResourceLookup.GetString(1924);
+            this.selectAllButton.Click += new System.EventHandler(this.selectAllButton_Click);
             // 
             // listInstructionLabelText
             // 
@@ -1051,25 +1051,25 @@ namespace SchemaManager.ActPlugin
             this.completionWizardPage.Size = new System.Drawing.Size(422, 349);
             this.completionWizardPage.Text = ResourceLookup.GetString(2338);
             // 
-            // wizardPage1
+            // fileWizardPage
             // 
-            this.wizardPage1.AllowBack = false;
-            this.wizardPage1.Controls.Add(this.saveButton);
-            this.wizardPage1.Controls.Add(this.fileNameTextEdit);
-            this.wizardPage1.Controls.Add(this.selectSaveFolderText);
-            this.wizardPage1.DescriptionText = "";
-            this.wizardPage1.Name = ResourceLookup.GetString(2408);
-            this.wizardPage1.Size = new System.Drawing.Size(607, 337);
-            this.wizardPage1.Text = ResourceLookup.GetString(2440);
+            this.fileWizardPage.AllowBack = false;
+            this.fileWizardPage.Controls.Add(this.browseButton);
+            this.fileWizardPage.Controls.Add(this.fileNameTextEdit);
+            this.fileWizardPage.Controls.Add(this.selectFileText);
+            this.fileWizardPage.DescriptionText = "";
+            this.fileWizardPage.Name = ResourceLookup.GetString(2408);
+            this.fileWizardPage.Size = new System.Drawing.Size(607, 337);
+            this.fileWizardPage.Text = ResourceLookup.GetString(2440);
             // 
-            // saveButton
+            // browseButton
             // 
-            this.saveButton.Location = new System.Drawing.Point(565, 34);
-            this.saveButton.Name = ResourceLookup.GetString(2466);
-            this.saveButton.Size = new System.Drawing.Size(39, 23);
-            this.saveButton.TabIndex = 2;
-            this.saveButton.Text = ResourceLookup.GetString(2488);
-            this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
+            this.browseButton.Location = new System.Drawing.Point(565, 34);
+            this.browseButton.Name = ResourceLookup.GetString(2466);
+            this.browseButton.Size = new System.Drawing.Size(39, 23);
+            this.browseButton.TabIndex = 2;
+            this.browseButton.Text = ResourceLookup.GetString(2488);
+            this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
             // 
             // fileNameTextEdit
             // 
@@ -1080,21 +1080,21 @@ namespace SchemaManager.ActPlugin
             this.fileNameTextEdit.Size = new System.Drawing.Size(556, 20);
             this.fileNameTextEdit.TabIndex = 1;
             // 
-            // selectSaveFolderText
+            // selectFileText
             // 
-            this.selectSaveFolderText.Location = new System.Drawing.Point(3, 17);
-            this.selectSaveFolderText.Name = ResourceLookup.GetString(2522);
-            this.selectSaveFolderText.Size = new System.Drawing.Size(326, 13);
-            this.selectSaveFolderText.TabIndex = 0;
-            this.selectSaveFolderText.Text = ResourceLookup.GetString(2552);
+            this.selectFileText.Location = new System.Drawing.Point(3, 17);
+            this.selectFileText.Name = ResourceLookup.GetString(2522);
+            this.selectFileText.Size = new System.Drawing.Size(326, 13);
+            this.selectFileText.TabIndex = 0;
+            this.selectFileText.Text = ResourceLookup.GetString(2552);
             // 
-            // wizardPage2
+            // confirmWizardPage
             // 
-            this.wizardPage2.Controls.Add(this.selectConfirmText);
-            this.wizardPage2.DescriptionText = "";
-            this.wizardPage2.Name = ResourceLookup.GetString(2694);
-            this.wizardPage2.Size = new System.Drawing.Size(607, 337);
-            this.wizardPage2.Text = ResourceLookup.GetString(2716);
+            this.confirmWizardPage.Controls.Add(this.selectConfirmText);
+            this.confirmWizardPage.DescriptionText = "";
+            this.confirmWizardPage.Name = ResourceLookup.GetString(2694);
+            this.confirmWizardPage.Size = new System.Drawing.Size(607, 337);
+            this.confirmWizardPage.Text = ResourceLookup.GetString(2716);
             // 
             // selectConfirmText
             // 
@@ -1105,29 +1105,29 @@ namespace SchemaManager.ActPlugin
             this.selectConfirmText.TabIndex = 0;
             this.selectConfirmText.Text = ResourceLookup.GetString(2774);
             // 
-            // wizardPage4
+            // progressWizardPage
             // 
-            this.wizardPage4.AllowBack = false;
-            this.wizardPage4.AllowCancel = false;
-            this.wizardPage4.AllowDrop = true;
-            this.wizardPage4.AllowFinish = false;
-            this.wizardPage4.AllowNext = false;
-            this.wizardPage4.Controls.Add(this.saveStatusText);
-            this.wizardPage4.Controls.Add(this.wizardStatus);
-            this.wizardPage4.Controls.Add(this.saveProgressText);
-            this.wizardPage4.Controls.Add(this.saveProgressBar);
-            this.wizardPage4.DescriptionText = "";
-            this.wizardPage4.Name = ResourceLookup.GetString(2982);
-            this.wizardPage4.Size = new System.Drawing.Size(607, 337);
-            this.wizardPage4.Text = ResourceLookup.GetString(3006);
+            this.progressWizardPage.AllowBack = false;
+            this.progressWizardPage.AllowCancel = false;
+            this.progressWizardPage.AllowDrop = true;
+            this.progressWizardPage.AllowFinish = false;
+            this.progressWizardPage.AllowNext = false;
+            this.progressWizardPage.Controls.Add(this.statusText);
+            this.progressWizardPage.Controls.Add(this.wizardStatus);
+            this.progressWizardPage.Controls.Add(this.progressText);
+            this.progressWizardPage.Controls.Add(this.progressBar);
+            this.progressWizardPage.DescriptionText = "";
+            this.progressWizardPage.Name = ResourceLookup.GetString(2982);
+            this.progressWizardPage.Size = new System.Drawing.Size(607, 337);
+            this.progressWizardPage.Text = ResourceLookup.GetString(3006);
             // 
-            // saveStatusText
+            // statusText
             // 
-            this.saveStatusText.Location = new System.Drawing.Point(3, 67);
-            this.saveStatusText.Name = ResourceLookup.GetString(3042);
-            this.saveStatusText.Size = new System.Drawing.Size(52, 13);
-            this.saveStatusText.TabIndex = 3;
-            this.saveStatusText.Text = ResourceLookup.GetString(3072);
+            this.statusText.Location = new System.Drawing.Point(3, 67);
+            this.statusText.Name = ResourceLookup.GetString(3042);
+            this.statusText.Size = new System.Drawing.Size(52, 13);
+            this.statusText.TabIndex = 3;
+            this.statusText.Text = ResourceLookup.GetString(3072);
             // 
             // wizardStatus
             // 
@@ -1138,30 +1138,30 @@ namespace SchemaManager.ActPlugin
             this.wizardStatus.Size = new System.Drawing.Size(599, 248);
             this.wizardStatus.TabIndex = 2;
             // 
-            // saveProgressText
+            // progressText
             // 
-            this.saveProgressText.Location = new System.Drawing.Point(3, 14);
-            this.saveProgressText.Name = ResourceLookup.GetString(3110);
-            this.saveProgressText.Size = new System.Drawing.Size(242, 13);
-            this.saveProgressText.TabIndex = 1;
-            this.saveProgressText.Text = ResourceLookup.GetString(3140);
+            this.progressText.Location = new System.Drawing.Point(3, 14);
+            this.progressText.Name = ResourceLookup.GetString(3110);
+            this.progressText.Size = new System.Drawing.Size(242, 13);
+            this.progressText.TabIndex = 1;
+            this.progressText.Text = ResourceLookup.GetString(3140);
             // 
-            // saveProgressBar
+            // progressBar
             // 
-            this.saveProgressBar.Location = new System.Drawing.Point(3, 33);
-            this.saveProgressBar.MenuManager = this.ribbon;
-            this.saveProgressBar.Name = ResourceLookup.GetString(3242);
-            this.saveProgressBar.Size = new System.Drawing.Size(599, 18);
-            this.saveProgressBar.TabIndex = 0;
+            this.progressBar.Location = new System.Drawing.Point(3, 33);
+            this.progressBar.MenuManager = this.ribbon;
+            this.progressBar.Name = ResourceLookup.GetString(3242);
+            this.progressBar.Size = new System.Drawing.Size(599, 18);
+            this.progressBar.TabIndex = 0;
             // 
-            // wizardPage3
+            // optionsWizardPage
             // 
-            this.wizardPage3.Controls.Add(this.createLayouts);
-            this.wizardPage3.Controls.Add(this.createUsers);
-            this.wizardPage3.DescriptionText = "";
-            this.wizardPage3.Name = ResourceLookup.GetString(3284);
-            this.wizardPage3.Size = new System.Drawing.Size(607, 337);
-            this.wizardPage3.Text = ResourceLookup.GetString(3314);
+            this.optionsWizardPage.Controls.Add(this.createLayouts);
+            this.optionsWizardPage.Controls.Add(this.createUsers);
+            this.optionsWizardPage.DescriptionText = "";
+            this.optionsWizardPage.Name = ResourceLookup.GetString(3284);
+            this.optionsWizardPage.Size = new System.Drawing.Size(607, 337);
+            this.optionsWizardPage.Text = ResourceLookup.GetString(3314);
             // 
             // createLayouts
             // 
@@ -1201,18 +1201,18 @@ namespace SchemaManager.ActPlugin
             ((System.ComponentModel.ISupportInitialize)(this.ribbon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.wizardControl)).EndInit();
             this.wizardControl.ResumeLayout(false);
-            this.selectFileWizardPage.ResumeLayout(false);
-            this.selectFileWizardPage.PerformLayout();
+            this.tablesWizardPage.ResumeLayout(false);
+            this.tablesWizardPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.exportedObjectsList)).EndInit();
-            this.wizardPage1.ResumeLayout(false);
-            this.wizardPage1.PerformLayout();
+            this.fileWizardPage.ResumeLayout(false);
+            this.fileWizardPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fileNameTextEdit.Properties)).EndInit();
-            this.wizardPage2.ResumeLayout(false);
-            this.wizardPage4.ResumeLayout(false);
-            this.wizardPage4.PerformLayout();
+            this.confirmWizardPage.ResumeLayout(false);
+            this.progressWizardPage.ResumeLayout(false);
+            this.progressWizardPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.wizardStatus.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.saveProgressBar.Properties)).EndInit();
-            this.wizardPage3.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.progressBar.Properties)).EndInit();
+            this.optionsWizardPage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.createLayouts.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.createUsers.Properties)).EndInit();
             this.ResumeLayout(false);
@@ -1228,26 +1228,26 @@ namespace SchemaManager.ActPlugin
         private DevExpress.XtraBars.Ribbon.RibbonControl ribbon;
         private DevExpress.XtraWizard.WizardControl wizardControl;
         private DevExpress.XtraWizard.WelcomeWizardPage welcomeWizardPage;
-        private DevExpress.XtraWizard.WizardPage selectFileWizardPage;
+        private DevExpress.XtraWizard.WizardPage tablesWizardPage;
         private DevExpress.XtraWizard.CompletionWizardPage completionWizardPage;
         private DevExpress.XtraEditors.CheckedListBoxControl exportedObjectsList;
         private DevExpress.XtraEditors.LabelControl listInstructionLabelText;
-        private DevExpress.XtraWizard.WizardPage wizardPage1;
-        private DevExpress.XtraEditors.SimpleButton saveButton;
+        private DevExpress.XtraWizard.WizardPage fileWizardPage;
+        private DevExpress.XtraEditors.SimpleButton browseButton;
         private DevExpress.XtraEditors.TextEdit fileNameTextEdit;
-        private DevExpress.XtraEditors.LabelControl selectSaveFolderText;
-        private DevExpress.XtraWizard.WizardPage wizardPage2;
+        private DevExpress.XtraEditors.LabelControl selectFileText;
+        private DevExpress.XtraWizard.WizardPage confirmWizardPage;
         private DevExpress.XtraEditors.LabelControl selectConfirmText;
-        private DevExpress.XtraWizard.WizardPage wizardPage4;
-        private DevExpress.XtraEditors.LabelControl saveProgressText;
-        private DevExpress.XtraEditors.ProgressBarControl saveProgressBar;
-        private DevExpress.XtraEditors.LabelControl saveStatusText;
+        private DevExpress.XtraWizard.WizardPage progressWizardPage;
+        private DevExpress.XtraEditors.LabelControl progressText;
+        private DevExpress.XtraEditors.ProgressBarControl progressBar;
+        private DevExpress.XtraEditors.LabelControl statusText;
         private DevExpress.XtraEditors.MemoEdit wizardStatus;
-        private DevExpress.XtraWizard.WizardPage wizardPage3;
+        private DevExpress.XtraWizard.WizardPage optionsWizardPage;
         private DevExpress.XtraEditors.CheckEdit createUsers;
         private DevExpress.XtraEditors.CheckEdit createLayouts;
-        private DevExpress.XtraEditors.SimpleButton cancelButton;
-        private DevExpress.XtraEditors.SimpleButton startButton;
+        private DevExpress.XtraEditors.SimpleButton clearAllButton;
+        private DevExpress.XtraEditors.SimpleButton selectAllButton;
 
     }
 }
