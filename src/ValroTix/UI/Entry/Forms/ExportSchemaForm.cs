@@ -61,7 +61,7 @@ namespace ValroTix.UI.Entry.Forms
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            sfd.Filter = Messages.htmlFilter;
+            sfd.Filter = Messages.schemafilter;
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 // The location box is read-only, so this dialog is the only way to set the target
@@ -79,7 +79,7 @@ namespace ValroTix.UI.Entry.Forms
             {
                 if (this.tablesCheckedListBox.CheckedIndices.Count == 0)
                 {
-                    MessageBox.Show(Messages.layoutnoselected, Messages.changepage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(Messages.tablenotselected, Messages.changepage, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     e.Cancel = true;
                 }
             }
@@ -182,17 +182,17 @@ namespace ValroTix.UI.Entry.Forms
                     userList.Add(userR);
                 }
 
-                foreach (Act.Framework.PickLists.PickList pickli in fwk.PickLists.GetPickLists())
+                foreach (Act.Framework.PickLists.PickList pickList in fwk.PickLists.GetPickLists())
                 {
-                    var encodedPickList = new ValroTix.Export.ActPickList();
+                    var exportedPickList = new ValroTix.Export.ActPickList();
 
-                    encodedPickList.PicklistName = pickli.Name;
-                    encodedPickList.AllowEdit = pickli.IsEditable;
-                    encodedPickList.AutomaticallyAddItems = pickli.IsAutoInsert;
+                    exportedPickList.PicklistName = pickList.Name;
+                    exportedPickList.AllowEdit = pickList.IsEditable;
+                    exportedPickList.AutomaticallyAddItems = pickList.IsAutoInsert;
 
                     var items = new List<ValroTix.Export.PickListItemValue>();
 
-                    foreach (Act.Framework.PickLists.PickListItem item in pickli.Items)
+                    foreach (Act.Framework.PickLists.PickListItem item in pickList.Items)
                     {
                         var itemValue = new ValroTix.Export.PickListItemValue();
                         // Item values and descriptions pass through GetObjectValue before being
@@ -203,9 +203,9 @@ namespace ValroTix.UI.Entry.Forms
                         items.Add(itemValue);
                     }
 
-                    encodedPickList.Items = items;
+                    exportedPickList.Items = items;
 
-                    pickListList.Add(encodedPickList);
+                    pickListList.Add(exportedPickList);
                 }
 
                 int tcount = 0;
@@ -214,9 +214,9 @@ namespace ValroTix.UI.Entry.Forms
                     tcount++;
                     (sender as System.ComponentModel.BackgroundWorker).ReportProgress(tcount);
 
-                    var LayoutSchemaForExport = new ValroTix.Export.TableSchemaForExport();
+                    var tableSchema = new ValroTix.Export.TableSchemaForExport();
 
-                    LayoutSchemaForExport.TableName = item.Value.ToString();
+                    tableSchema.TableName = item.Value.ToString();
 
                     // A checked item is matched to a RecordType by its enum name. If no name
                     // matches, Fields is never assigned and the table is still exported,
@@ -231,39 +231,38 @@ namespace ValroTix.UI.Entry.Forms
 
                             foreach (Act.Framework.Database.FieldDescriptor field in fwk.Fields.GetFields(t))
                             {
-                                var encodedField = new ValroTix.Export.TableField();
-                                encodedField.FieldName = field.Alias;
-                                encodedField.FieldDisplayName = field.Name;
+                                var exportedField = new ValroTix.Export.TableField();
+                                exportedField.FieldName = field.Alias;
+                                exportedField.FieldDisplayName = field.Name;
 
-                                var dataType = typeof(ValroTix.Core.CustomFieldType);
                                 // The parse is case-sensitive and throws if CustomFieldType has no
                                 // member with the Act! data type's name. That exception aborts the
                                 // whole export through the catch below.
-                                encodedField.FieldType = (ValroTix.Core.CustomFieldType)(Enum.Parse(dataType, field.FieldDataType.ToString(), false));
+                                exportedField.FieldType = (ValroTix.Core.CustomFieldType)(Enum.Parse(typeof(ValroTix.Core.CustomFieldType), field.FieldDataType.ToString(), false));
 
-                                encodedField.IsAllowBlank = field.AllowEmpty;
-                                encodedField.IsTracked = field.IsTracked;
-                                encodedField.IsLinkedDropdown = ActHelper.IsFieldLinkedToDropdown(field);
+                                exportedField.IsAllowBlank = field.AllowEmpty;
+                                exportedField.IsTracked = field.IsTracked;
+                                exportedField.IsLinkedDropdown = ActHelper.IsFieldLinkedToDropdown(field);
 
-                                encodedField.LinkedDropdown = ActHelper.GetLinkedDropdownName(field);
-                                encodedField.IsAllowMultiSelect = ActHelper.GetDropdownMultiSelectProperty(field);
-                                encodedField.IsDescriptionVisible = ActHelper.GetDropdownDescriptionProperty(field);
-                                encodedField.IsLimitedToList = ActHelper.GetDropdownLimitToListProperty(field);
-                                encodedField.IsTypeAhead = ActHelper.GetDropdownTypeAheadProperty(field);
-                                encodedField.Length = ActHelper.GetFieldLengthProperty(field);
-                                encodedField.LeftPrecision = ActHelper.GetFieldLeftPrecisionProperty(field);
-                                encodedField.RightPrecision = ActHelper.GetFieldRightPrecisionProperty(field);
+                                exportedField.LinkedDropdown = ActHelper.GetLinkedDropdownName(field);
+                                exportedField.IsAllowMultiSelect = ActHelper.GetDropdownMultiSelectProperty(field);
+                                exportedField.IsDescriptionVisible = ActHelper.GetDropdownDescriptionProperty(field);
+                                exportedField.IsLimitedToList = ActHelper.GetDropdownLimitToListProperty(field);
+                                exportedField.IsTypeAhead = ActHelper.GetDropdownTypeAheadProperty(field);
+                                exportedField.Length = ActHelper.GetFieldLengthProperty(field);
+                                exportedField.LeftPrecision = ActHelper.GetFieldLeftPrecisionProperty(field);
+                                exportedField.RightPrecision = ActHelper.GetFieldRightPrecisionProperty(field);
 
-                                encodedField.DefaultValue = ActHelper.GetFieldDefaultValue(field);
+                                exportedField.DefaultValue = ActHelper.GetFieldDefaultValue(field);
 
-                                fieldsList.Add(encodedField);
+                                fieldsList.Add(exportedField);
                             }
 
-                            LayoutSchemaForExport.Fields = fieldsList;
+                            tableSchema.Fields = fieldsList;
                         }
                     }
 
-                    expSchemaList.Add(LayoutSchemaForExport);
+                    expSchemaList.Add(tableSchema);
                 }
 
                 // The file is saved only when at least one table is checked. The tables page

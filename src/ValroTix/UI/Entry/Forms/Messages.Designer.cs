@@ -28,15 +28,15 @@ namespace ValroTix.UI.Entry.Forms {
             }
         }
 
-        internal static string htmlFilter {
+        internal static string schemafilter {
             get {
-                return ResourceManager.GetString("htmlFilter");
+                return ResourceManager.GetString("schemafilter");
             }
         }
 
-        internal static string layoutnoselected {
+        internal static string tablenotselected {
             get {
-                return ResourceManager.GetString("layoutnoselected");
+                return ResourceManager.GetString("tablenotselected");
             }
         }
 
