@@ -48,14 +48,14 @@ namespace ValroTix.Shared
                     // Outside MDI mode the first control of the application is taken to be a
                     // panel. Its control at index 0 is the main view, and a control at index 1 is
                     // whatever is covering it.
-                    Panel mdiClientMAinPanel = ((Panel)actApplication.Controls[0]);
-                    if (mdiClientMAinPanel.Controls.Count > 1)
+                    Panel mdiClientMainPanel = ((Panel)actApplication.Controls[0]);
+                    if (mdiClientMainPanel.Controls.Count > 1)
                     {
                         // Only the control at index 1 is removed. Any further controls stay in
                         // place.
-                        mdiClientMAinPanel.Controls.RemoveAt(1);
+                        mdiClientMainPanel.Controls.RemoveAt(1);
                     }
-                    mdiClientMAinPanel.Controls[0].Visible = true;
+                    mdiClientMainPanel.Controls[0].Visible = true;
                 }
             }
             catch
@@ -74,10 +74,7 @@ namespace ValroTix.Shared
                 {
                     // This sets only the DPI metadata on the copy; the pixel size is not changed.
                     bitmap.SetResolution(16f, 16f);
-                    System.Drawing.Icon convertedIcon;
-                    IntPtr icH = bitmap.GetHicon();
-                    convertedIcon = System.Drawing.Icon.FromHandle(icH);
-                    return convertedIcon;
+                    return System.Drawing.Icon.FromHandle(bitmap.GetHicon());
                 }
             }
             catch
@@ -101,14 +98,14 @@ namespace ValroTix.Shared
                 Guid ActivityInstanceID = Guid.Parse(activityID == null ? "" : activityID.ToString());
                 Guid[] id = new Guid[] {ActivityInstanceID};
                 
-                foreach (Act.Framework.Activities.Activity activity1 in GetActFwk().Activities.GetActivityInstancesByActivityId(id))
+                foreach (Act.Framework.Activities.Activity activity in GetActFwk().Activities.GetActivityInstancesByActivityId(id))
                 {
-                    if (activity1.IsCleared)
+                    if (activity.IsCleared)
                     {
                         continue;
                     }
                     else
-                        return activity1;
+                        return activity;
                 }
             }
             catch
@@ -239,7 +236,7 @@ namespace ValroTix.Shared
                 }
                 // The lookup ignores case, compares display names rather than internal names, and
                 // takes the first match.
-                Act.Framework.Contacts.ContactFieldDescriptor contactField = (Act.Framework.Contacts.ContactFieldDescriptor)GetContactFieldDescriptors(fieldName);
+                Act.Framework.Contacts.ContactFieldDescriptor contactField = GetContactFieldDescriptor(fieldName);
                 string fieldValue = "";
                 DateTime datevalue;
                 if (contactField == null)
@@ -326,7 +323,7 @@ namespace ValroTix.Shared
         /// <summary>
         /// The parameter is cast to string, so a non-string argument throws InvalidCastException.
         /// </summary>
-        private static Act.Framework.Contacts.ContactFieldDescriptor GetContactFieldDescriptors(Object fieldName)
+        private static Act.Framework.Contacts.ContactFieldDescriptor GetContactFieldDescriptor(Object fieldName)
         {
             foreach (Act.Framework.Contacts.ContactFieldDescriptor fieldDescriptor in GetActFwk().Contacts.GetContactFieldDescriptors())
             {
@@ -524,11 +521,8 @@ namespace ValroTix.Shared
             {
                 if (field.Attributes.Contains(Act.Framework.Database.FieldProperty.PickList))
                 {
-                    Guid LinkedDropDownID;
-                    string LinkedDropDownName = "";
-                    LinkedDropDownID = ((Act.Framework.Database.PickListAttribute)(field.Attributes[Act.Framework.Database.FieldProperty.PickList])).PickListID;
-                    LinkedDropDownName = (GetActFwk().PickLists.GetPickList(LinkedDropDownID).Name);
-                    return LinkedDropDownName;
+                    Guid LinkedDropDownID = ((Act.Framework.Database.PickListAttribute)(field.Attributes[Act.Framework.Database.FieldProperty.PickList])).PickListID;
+                    return GetActFwk().PickLists.GetPickList(LinkedDropDownID).Name;
                 }
             }
             catch
@@ -805,7 +799,7 @@ namespace ValroTix.Shared
             {
                 // Always index 0, because the disposed control has left the collection and the
                 // rest have moved up.
-                childControl = (Control)ctrl.Controls[0];
+                childControl = ctrl.Controls[0];
                 if (childControl.HasChildren)
                 {
                     RecursiveDispose(childControl);
