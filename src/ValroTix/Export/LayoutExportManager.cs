@@ -18,7 +18,7 @@ namespace ValroTix.Export
         /// </summary>
         public static string DecodeLayoutForExport(CRecordType cRecord, string sEncodedString)
         {
-            string[] sdxStrings = null;
+            string[] sSegments = null;
             int i = 0;
             string sDecodedString = "";
             try
@@ -50,16 +50,16 @@ namespace ValroTix.Export
                 // Splitting on '@' with RemoveEmptyEntries drops empty segments, so consecutive
                 // '@' characters collapse and the output holds one line per non-empty segment,
                 // each followed by a newline.
-                sdxStrings = sEncodedString.Split("@".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                sSegments = sEncodedString.Split("@".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                for (; i < sdxStrings.Length; i++)
+                for (; i < sSegments.Length; i++)
                 {
-                    sActualString = sdxStrings[i];
+                    sActualString = sSegments[i];
 
                     // A segment is treated as a field reference only when the segment before it,
                     // trimmed, is exactly "*LAYOUTFIELD*"; every other segment is copied through
                     // unchanged.
-                    if (i != 0 && sdxStrings[i - 1].Trim() == "*LAYOUTFIELD*")
+                    if (i != 0 && sSegments[i - 1].Trim() == "*LAYOUTFIELD*")
                     {
                         string sFieldDisplayName = "";
 
@@ -70,18 +70,17 @@ namespace ValroTix.Export
                         // wrapped exception below.
                         sBufferString = sBufferString.Substring(8, sBufferString.Length - 17);
 
-                        byte[] bytByte = new byte[] { };
                         // Throws FormatException if the remaining text is not valid Base64, which
                         // aborts the whole decode.
-                        bytByte = Convert.FromBase64String(sBufferString);
+                        byte[] bytByte = Convert.FromBase64String(sBufferString);
 
-                        string sFD = Encoding.UTF8.GetString(bytByte);
+                        string sFieldReference = Encoding.UTF8.GetString(bytByte);
 
                         Act.Framework.MutableEntities.MutableEntityFieldDescriptor mutableEntityFieldDescriptor = null;
 
                         // One encoded value is matched by column name alone instead of by table
                         // and column; the comparison is on the upper-cased text.
-                        if (sFD.ToUpper() == GetResourceString(6546))
+                        if (sFieldReference.ToUpper() == GetResourceString(6546))
                         {
                             mutableEntityFieldDescriptor = MutableEntityFieldDescriptorList
                                 .Where(x => x.ColumnName.ToUpper() == GetResourceString(7344)).FirstOrDefault();
@@ -92,12 +91,12 @@ namespace ValroTix.Export
                             // "TABLE.COLUMN" built from each descriptor; the first match wins if
                             // several descriptors produce the same text.
                             mutableEntityFieldDescriptor = MutableEntityFieldDescriptorList
-                                .Where(x => x.TableName.ToUpper() + "." + x.ColumnName.ToUpper() == sFD.ToUpper()).FirstOrDefault();
+                                .Where(x => x.TableName.ToUpper() + "." + x.ColumnName.ToUpper() == sFieldReference.ToUpper()).FirstOrDefault();
                         }
 
                         if (mutableEntityFieldDescriptor != null)
                         {
-                            sFieldDisplayName = (string)mutableEntityFieldDescriptor.DisplayName;
+                            sFieldDisplayName = mutableEntityFieldDescriptor.DisplayName;
                         }
                         else
                         {
@@ -125,11 +124,11 @@ namespace ValroTix.Export
         /// Receives an input string and replaces all field display names with encoded field references
         /// to enable portability of layouts between databases.
         /// </summary>
-        public static string EncodeLayoutForImport(CRecordType cRecord, string sEncodedString)
+        public static string EncodeLayoutForImport(CRecordType cRecord, string sDecodedString)
         {
-            string[] sdxStrings = null;
+            string[] sSegments = null;
             int i = 0;
-            string sDecodedString = "";
+            string sEncodedString = "";
             try
             {
                 string sActualString = null;
@@ -153,15 +152,15 @@ namespace ValroTix.Export
                     MutableEntityFieldDescriptorList = ActHelper.GetActFwk().Opportunities.GetMutableEntityFieldDescriptors().ToList();
                 }
 
-                sdxStrings = sEncodedString.Split("@".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                sSegments = sDecodedString.Split("@".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
-                for (; i < sdxStrings.Length; i++)
+                for (; i < sSegments.Length; i++)
                 {
-                    sActualString = sdxStrings[i];
+                    sActualString = sSegments[i];
 
                     // Same pairing rule as the decoder: the segment after a "*LAYOUTFIELD*" marker
                     // holds a display name.
-                    if (i != 0 && sdxStrings[i - 1].Trim() == "*LAYOUTFIELD*")
+                    if (i != 0 && sSegments[i - 1].Trim() == "*LAYOUTFIELD*")
                     {
                         string sFieldDisplayName = sActualString.Trim();
 
@@ -175,8 +174,7 @@ namespace ValroTix.Export
                         {
                             string sString2Encode = mutableEntityFieldDescriptor.TableName + "." + mutableEntityFieldDescriptor.ColumnName;
 
-                            byte[] bytByte = new byte[] { };
-                            bytByte = Encoding.UTF8.GetBytes(sString2Encode);
+                            byte[] bytByte = Encoding.UTF8.GetBytes(sString2Encode);
                             string s64 = Convert.ToBase64String(bytByte);
 
                             // The Base64 payload is wrapped in resource-provided prefix and suffix
@@ -193,10 +191,10 @@ namespace ValroTix.Export
 
                     // Repeated string concatenation makes building the result quadratic in the
                     // number of segments.
-                    sDecodedString = sDecodedString + sActualString + Environment.NewLine;
+                    sEncodedString = sEncodedString + sActualString + Environment.NewLine;
                 }
 
-                return sDecodedString;
+                return sEncodedString;
             }
             catch (Exception ex)
             {
