@@ -19,10 +19,6 @@ namespace ValroTix.Export
         /// </summary>
         public DatabaseSchemaObject LoadScript(string filename)
         {
-            FileStream objFile = null;
-
-            DatabaseSchemaObject SchemaObject = null;
-
             try
             {
                 if (File.Exists(filename))
@@ -45,8 +41,7 @@ namespace ValroTix.Export
 
                     // Decrypted text must be JSON for a DatabaseSchemaObject, or deserialization
                     // throws and is wrapped below.
-                    SchemaObject = JsonConvert.DeserializeObject<DatabaseSchemaObject>(DataFromFile);
-                    return SchemaObject;
+                    return JsonConvert.DeserializeObject<DatabaseSchemaObject>(DataFromFile);
 
                 }
                 else
@@ -57,17 +52,6 @@ namespace ValroTix.Export
             catch (Exception ex)
             {
                 throw new Exception("Failed to serialize data because: " + ex.Message, ex);
-            }
-            finally
-            {
-                try
-                {
-                    if (objFile != null) objFile.Close();
-                }
-                catch
-                {
-
-                }
             }
         }
 
