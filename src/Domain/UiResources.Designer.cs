@@ -43,7 +43,7 @@ namespace Domain {
             }
         }
         
-        internal static System.Drawing.Bitmap GetBitmapResource() {
+        internal static System.Drawing.Bitmap GetAdvisorPreview() {
             object obj = UiResources.Manager.GetObject("SydaVo_x_32__x_16x_16_2565", UiResources.resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
@@ -54,7 +54,7 @@ namespace Domain {
             }
         }
         
-        internal static System.Drawing.Bitmap GetBitmapResourceAlt() {
+        internal static System.Drawing.Bitmap GetMortgagesPreview() {
             object obj = UiResources.Manager.GetObject("ExportExcelSelected2", UiResources.resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }

@@ -22,12 +22,12 @@ namespace Options
 		public SchemaOption(
 			string text,
 			string xmlText,
-			Image i,
+			Image picture,
 			bool primaryDataset = false)
 		{
 			localText = text;
 			xmlDefinitionText = xmlText;
-			image = i;
+			image = picture;
 			isPrimary = primaryDataset;
 		}
 

@@ -16,7 +16,7 @@ namespace SchemaManager.ActPlugin
 
 		private System.ComponentModel.IContainer components;
 		private Label lbl_heading;
-		private Button btn_update;
+		private Button btn_addSchema;
 		private PictureBox pictureBox;
 		private Label lbl_description;
 		private Button btn_cancel;
@@ -51,7 +51,7 @@ namespace SchemaManager.ActPlugin
 		{
 			lbl_heading = new Label();
 			cbSchema = new ComboBox();
-			btn_update = new Button();
+			btn_addSchema = new Button();
 			pictureBox = new PictureBox();
 			lbl_description = new Label();
 			btn_cancel = new Button();
@@ -78,16 +78,16 @@ namespace SchemaManager.ActPlugin
 			cbSchema.TabIndex = 1;
 			cbSchema.SelectedIndexChanged += cbSchema_SelectedIndexChanged;
 			// 
-			// btn_update
+			// btn_addSchema
 			// 
-			btn_update.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			btn_update.Location = new Point(581, 5);
-			btn_update.Name = "btn_update";
-			btn_update.Size = new Size(75, 23);
-			btn_update.TabIndex = 2;
-			btn_update.Text = "Add Schema";
-			btn_update.UseVisualStyleBackColor = true;
-			btn_update.Click += btn_AddSchema_Click;
+			btn_addSchema.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			btn_addSchema.Location = new Point(581, 5);
+			btn_addSchema.Name = "btn_addSchema";
+			btn_addSchema.Size = new Size(75, 23);
+			btn_addSchema.TabIndex = 2;
+			btn_addSchema.Text = "Add Schema";
+			btn_addSchema.UseVisualStyleBackColor = true;
+			btn_addSchema.Click += btn_AddSchema_Click;
 			// 
 			// pictureBox
 			// 
@@ -126,7 +126,7 @@ namespace SchemaManager.ActPlugin
 			ClientSize = new Size(668, 580);
 			Controls.Add(btn_cancel);
 			Controls.Add(pictureBox);
-			Controls.Add(btn_update);
+			Controls.Add(btn_addSchema);
 			Controls.Add(cbSchema);
 			Controls.Add(lbl_description);
 			Controls.Add(lbl_heading);
@@ -167,7 +167,7 @@ namespace SchemaManager.ActPlugin
 				new SchemaOption(
 					StringResources.Advisor,
 					UiResources.Advisor,
-					UiResources.GetBitmapResource(),
+					UiResources.GetAdvisorPreview(),
 					false);
 
 			// The combo box order decides which schema index 0 points to.
@@ -177,7 +177,7 @@ namespace SchemaManager.ActPlugin
 				new SchemaOption(
 					StringResources.Mortgages,
 					UiResources.Mortgages,
-					UiResources.GetBitmapResourceAlt(),
+					UiResources.GetMortgagesPreview(),
 					false);
 
 			cbSchema.Items.Add(item: mortgageSchema);
